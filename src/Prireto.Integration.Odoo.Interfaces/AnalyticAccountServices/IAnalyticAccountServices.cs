@@ -1,0 +1,8 @@
+using Prireto.Integration.Odoo.Models.AnalyticAccount;
+
+namespace Prireto.Integration.Odoo.Interfaces;
+
+public interface IAnalyticAccountServices
+{
+    IList<AccountAnalyticAccountOdooModel> Load();
+}

@@ -1,0 +1,6 @@
+namespace Prireto.Integration.Odoo.Interfaces;
+
+public interface IModelBuildServices
+{
+    string BuildModel(string odooModelName);
+}

@@ -1,0 +1,7 @@
+namespace Prireto.Integration.Odoo.Domain.Vehicle;
+
+public class MTVehicleConfigurationItemDetails
+{
+    public IList<MTConfigurationItemDetail> Details { get; } =
+        new List<MTConfigurationItemDetail>();
+}

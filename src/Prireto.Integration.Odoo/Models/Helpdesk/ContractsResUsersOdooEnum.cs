@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using System.Runtime.Serialization;
+
+namespace Prireto.Integration.Odoo.Models.Helpdesk;
+
+[JsonConverter(typeof(StringEnumConverter))]
+public enum ContractsResUsersOdooEnum
+{
+    [EnumMember(Value = "False")]
+    None = 1,
+    [EnumMember(Value = "68")]
+    Administrator = 2,
+}

@@ -1,0 +1,38 @@
+using System;
+using Newtonsoft.Json;
+using PortaCapena.OdooJsonRpcClient.Attributes;
+using PortaCapena.OdooJsonRpcClient.Converters;
+using PortaCapena.OdooJsonRpcClient.Models;
+
+namespace Prireto.Integration.Odoo.Models.Product
+{
+    [OdooTableName("property.key")]
+    [JsonConverter(typeof(OdooModelConverter))]
+    public class PropertyKeyOdooModel : IOdooModel, IOdooAtributtesModel
+    {
+        [JsonProperty("name")]
+        public string? Name { get; set; }
+        [JsonProperty("description")]
+        public string? Description { get; set; }
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("__last_update")]
+        public DateTime? LastUpdate { get; set; }
+
+        [JsonProperty("display_name")]
+        public string? DisplayName { get; set; }
+
+        [JsonProperty("create_uid")]
+        public long? CreateUid { get; set; }
+
+        [JsonProperty("create_date")]
+        public DateTime? CreateDate { get; set; }
+
+        [JsonProperty("write_uid")]
+        public long? WriteUid { get; set; }
+
+        [JsonProperty("write_date")]
+        public DateTime? WriteDate { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Prireto.Integration.Odoo.Domain.Vehicle
+{
+    public class MTConnectedDevice
+    {
+    }
+}
