@@ -1,5 +1,4 @@
 using Prireto.Common.Abstractions.Caching;
-using Prireto.Integration.Odoo.Domain.Common;
 using Prireto.Integration.Odoo.Domain.Helpdesk;
 using Prireto.Integration.Odoo.Interfaces;
 using Microsoft.Extensions.Logging;

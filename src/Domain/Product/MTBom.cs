@@ -1,5 +1,4 @@
 using Prireto.Integration.Odoo.Models.Product;
-using Prireto.Integration.Odoo.Models.Purchase;
 using PortaCapena.OdooJsonRpcClient.Models;
 using static Prireto.Common.Core.Extensions.StringExtensions;
 
@@ -140,7 +139,7 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
         public OdooDictionaryModel<MrpBomOdooModel> ToOdooDictionaryModel()
         {
-            var oM = OdooDictionaryModel.Create(x => new MrpBomOdooModel { WriteDate = DateTime.Now });
+            var oM = OdooDictionaryModel.Create(() => new MrpBomOdooModel { WriteDate = DateTime.Now });
             if (Id > 0)
                 oM.Add(x => x.Id, Id);
 

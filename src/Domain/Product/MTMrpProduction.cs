@@ -70,7 +70,7 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
         public OdooDictionaryModel<StockProductionLotOdooModel> ToOdooDictionaryModel()
         {
-            var oM = OdooDictionaryModel.Create(x => new StockProductionLotOdooModel { WriteDate = DateTime.Now });
+            var oM = OdooDictionaryModel.Create(() => new StockProductionLotOdooModel { WriteDate = DateTime.Now });
 
             if (CompanyId > 0)
                 oM.Add(x => x.CompanyId, CompanyId);

@@ -1,8 +1,6 @@
 using Prireto.Common.Core.Extensions;
 using Prireto.Integration.Odoo.Models.Contact;
 using Prireto.Integration.Odoo.Models.Product;
-using Prireto.Integration.Odoo.SalesOrder.Models;
-using Prireto.Integration.Odoo.TransferReceipt.Models;
 using PortaCapena.OdooJsonRpcClient.Models;
 using System;
 using System.Dynamic;

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Prireto.Common.Abstractions.Caching;
 using Prireto.Integration.Odoo.Interfaces;
 using Prireto.Integration.Odoo.Models.Document;
-using Prireto.Integration.Odoo.Models.Document.Extensions;
 using Prireto.Integration.Odoo.Models.Folder;
 using Prireto.Integration.Odoo.Models.Tag;
 using Microsoft.Extensions.Logging;

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Prireto.Common.Abstractions.Caching;
 using Prireto.Integration.Odoo.Interfaces;
 using Prireto.Integration.Odoo.Models.Employee;
-using Prireto.Integration.Odoo.Models.Employee.Extensions;
 using Microsoft.Extensions.Logging;
 using PortaCapena.OdooJsonRpcClient.Models;
 

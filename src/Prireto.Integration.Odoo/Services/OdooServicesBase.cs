@@ -148,6 +148,12 @@ public class OdooServicesBase
         IList<T>          items          = await DoLoadItemsAsync(repository, filter, batchSize);
         return items;
     }
+
+    // Overloads that let T be inferred from an OdooFilter<T>; the casts bind to the OdooFilter versions above.
+    protected T LoadItem<T>(OdooFilter<T> filter) where T : IOdooModel, new() => LoadItem<T>((OdooFilter)filter);
+    protected Task<T> LoadItemAsync<T>(OdooFilter<T> filter) where T : IOdooModel, new() => LoadItemAsync<T>((OdooFilter)filter);
+    protected IList<T> LoadItems<T>(OdooFilter<T> filter, int batchSize = 0) where T : IOdooModel, new() => LoadItems<T>((OdooFilter)filter, batchSize);
+    protected Task<IList<T>> LoadItemsAsync<T>(OdooFilter<T> filter, int batchSize = 0) where T : IOdooModel, new() => LoadItemsAsync<T>((OdooFilter)filter, batchSize);
     
     protected long CreateItem<T>(OdooDictionaryModel<T> model) where T : IOdooModel, new()
     {

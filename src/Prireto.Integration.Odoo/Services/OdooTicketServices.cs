@@ -4,9 +4,7 @@ using Prireto.Integration.Odoo.Domain.Helpdesk;
 using Prireto.Integration.Odoo.Domain.Ticket;
 using Prireto.Integration.Odoo.Domain.Vehicle;
 using Prireto.Integration.Odoo.Interfaces;
-using Prireto.Integration.Odoo.Models.Base;
 using Prireto.Integration.Odoo.Models.Helpdesk;
-using Prireto.Integration.Odoo.Models.Vehicle;
 using Microsoft.Extensions.Logging;
 
 namespace Prireto.Integration.Odoo.Services;

@@ -1,12 +1,10 @@
 using Prireto.Common.Abstractions.Caching;
 using Prireto.Common.Core.Extensions;
-using Prireto.Integration.Odoo.Common;
 using Prireto.Integration.Odoo.Domain.Product;
 using Prireto.Integration.Odoo.Domain.Stock;
 using Prireto.Integration.Odoo.Domain.WorkFlow;
 using Prireto.Integration.Odoo.Extensions;
 using Prireto.Integration.Odoo.Interfaces;
-using Prireto.Integration.Odoo.Models.Common;
 using Prireto.Integration.Odoo.Models.Contact;
 using Prireto.Integration.Odoo.Models.Stock;
 using Prireto.Integration.Odoo.Models.WorkFlow;

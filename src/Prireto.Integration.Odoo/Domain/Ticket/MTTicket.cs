@@ -5,7 +5,6 @@ using Prireto.Integration.Odoo.Domain.Vehicle;
 using Prireto.Integration.Odoo.Models.Contact;
 using Prireto.Integration.Odoo.Models.Generic.Attributes;
 using Prireto.Integration.Odoo.Models.Helpdesk;
-using Prireto.Integration.Odoo.Models.Norvaza;
 using PortaCapena.OdooJsonRpcClient.Models;
 
 namespace Prireto.Integration.Odoo.Domain.Ticket;
@@ -16,77 +15,77 @@ namespace Prireto.Integration.Odoo.Domain.Ticket;
 public class MTTicket
 {
     /// <inheritdoc cref="MTHelpdeskTicket.Id" />
-    [OdooField(nameof(MTHelpdeskTicket.Id))]
+    [OdooField(nameof(MTTicket.Id))]
     public long Id { get; set; } = 0;
 
     /// <summary>
     /// The <see cref="MTVehicle"/> the ticket was created for.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.Vehicle))]
+    [OdooField(nameof(MTTicket.Vehicle))]
     public MTVehicle? Vehicle { get; set; } = null;
 
     /// <summary>
     /// The name of the vehicle upon creation of the ticket.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.VehicleName))]
+    [OdooField(nameof(MTTicket.VehicleName))]
     public string VehicleName { get; set; } = string.Empty;
 
     /// <summary>
     /// The <see cref="MTOperator"/> the ticket was created for.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.OperatorId))]
+    [OdooField(nameof(MTTicket.OperatorId))]
     public long? OperatorId { get; set; } = null;
 
     /// <inheritdoc cref="MTHelpdeskTicket.Status" />
-    [OdooField(nameof(MTHelpdeskTicket.Status))]
+    [OdooField(nameof(MTTicket.Status))]
     public long? Status { get; set; } = null;
 
     /// <summary>
     /// The name of the ticket status.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.StatusStr))]
+    [OdooField(nameof(MTTicket.StatusStr))]
     public string StatusStr { get; set; } = string.Empty;
 
     /// <inheritdoc cref="MTHelpdeskTicket.TicketTypeId" />
-    [OdooField(nameof(MTHelpdeskTicket.TicketTypeId))]
+    [OdooField(nameof(MTTicket.TicketTypeId))]
     public long? TicketTypeId { get; set; } = null!;
 
     /// <summary>
     /// The name of the ticket type.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.TicketTypeStr))]
+    [OdooField(nameof(MTTicket.TicketTypeStr))]
     public string TicketTypeStr { get; set; } = string.Empty;
     
     /// <summary>
     /// The name of the ticket company.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CompanyStr))]
+    [OdooField(nameof(MTTicket.CompanyStr))]
     public string CompanyStr { get; set; } = string.Empty;
 
     /// <summary>
     /// The <see cref="Personnel.MTPersonnel"/> or <see cref="MTOperator"/> that created the ticket.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CreatedById))]
+    [OdooField(nameof(MTTicket.CreatedById))]
     public long? CreatedById { get; set; } = null;
 
     /// <summary>
     /// The name of the company, person, or display name of the <see cref="User"/> who created the ticket.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CreatedByStr))]
+    [OdooField(nameof(MTTicket.CreatedByStr))]
     public string CreatedByStr { get; set; } = string.Empty;
 
     /// <summary>
     /// The name of the <see cref="MTOperator"/> associated with the creating person of the ticket.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.NorvazaCreatedByStr))]
+    [OdooField(nameof(MTTicket.NorvazaCreatedByStr))]
     public string NorvazaCreatedByStr { get; set; } = string.Empty;
 
     /// <inheritdoc cref="MTHelpdeskTicket.Subject" />
-    [OdooField(nameof(MTHelpdeskTicket.Subject))]
+    [OdooField(nameof(MTTicket.Subject))]
     public string Subject { get; set; } = string.Empty;
 
     /// <inheritdoc cref="MTHelpdeskTicket.Name" />
-    [OdooField(nameof(MTHelpdeskTicket.Name))]
+    [OdooField(nameof(MTTicket.Name))]
     public string Name { get; set; } = string.Empty;
 
     /// <summary>
@@ -95,85 +94,85 @@ public class MTTicket
     /// <value>
     /// The description.
     /// </value>
-    [OdooField(nameof(MTHelpdeskTicket.Description))]
+    [OdooField(nameof(MTTicket.Description))]
     public string Description { get; set; } = string.Empty;
 
     /// <summary>
     /// The creation date.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CreateDate))]
+    [OdooField(nameof(MTTicket.CreateDate))]
     public DateTime CreateDate { get; set; } = default;
 
     /// <summary>
     /// The close date.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CloseDate))]
+    [OdooField(nameof(MTTicket.CloseDate))]
     public DateTime? CloseDate { get; set; } = null;
 
     /// <summary>
     /// The write date.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.WriteDate))]
+    [OdooField(nameof(MTTicket.WriteDate))]
     public DateTime? WriteDate { get; set; } = null;
     
     /// <inheritdoc cref="MTHelpdeskTicket.LastUpdate" />
-    [OdooField(nameof(MTHelpdeskTicket.LastUpdate))]
+    [OdooField(nameof(MTTicket.LastUpdate))]
     public DateTime? LastUpdate { get; set; } = default!;
 
     /// <summary>
     /// The assignee.<br/>
     /// Refers to a <see cref="User"/> ID.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.AssigneeId))]
+    [OdooField(nameof(MTTicket.AssigneeId))]
     public long? AssigneeId { get; set; } = null;
         
     /// <summary>
     /// The name of the assignee.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.AssigneeStr))]
+    [OdooField(nameof(MTTicket.AssigneeStr))]
     public string AssigneeStr { get; set; } = string.Empty;
 
     /// <summary>
     /// The Prireto team.<br/>
     /// Refers to a <see cref="HelpdeskTeam"/> ID.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.TeamId))]
+    [OdooField(nameof(MTTicket.TeamId))]
     public long? TeamId { get; set; }
     
     /// <summary>
     /// The company the ticket was assigned to.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.CompanyId))]
+    [OdooField(nameof(MTTicket.CompanyId))]
     public long? CompanyId { get; set; }
         
     /// <summary>
     /// The name of the team.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.TeamStr))]
+    [OdooField(nameof(MTTicket.TeamStr))]
     public string TeamStr { get; set; } = string.Empty;
 
     /// <inheritdoc cref="MTHelpdeskTicket.Priority" />
-    [OdooField(nameof(MTHelpdeskTicket.Priority))]
+    [OdooField(nameof(MTTicket.Priority))]
     public string Priority { get; set; } = string.Empty;
 
     /// <inheritdoc cref="MTHelpdeskTicket.IssueCategory"  />
-    [OdooField(nameof(MTHelpdeskTicket.IssueCategory))]
+    [OdooField(nameof(MTTicket.IssueCategory))]
     public long? IssueCategory { get; set; } = null;
         
     /// <summary>
     /// The issue category name.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.IssueCategoryStr))]
+    [OdooField(nameof(MTTicket.IssueCategoryStr))]
     public string IssueCategoryStr { get; set; } = string.Empty;
         
     /// <inheritdoc cref="MTHelpdeskTicket.ResolutionCategory" />
-    [OdooField(nameof(MTHelpdeskTicket.ResolutionCategory))]
+    [OdooField(nameof(MTTicket.ResolutionCategory))]
     public long? ResolutionCategory { get; set; } = null;
         
     /// <summary>
     /// The resolution name.
     /// </summary>
-    [OdooField(nameof(MTHelpdeskTicket.ResolutionCategoryStr))]
+    [OdooField(nameof(MTTicket.ResolutionCategoryStr))]
     public string ResolutionCategoryStr { get; set; } = string.Empty;
 
     /// <inheritdoc />

@@ -13,37 +13,37 @@ public class VehicleOperator
     /// <summary>
     /// The id.
     /// </summary>
-    [OdooField(nameof(MTOperator.Id))]
+    [OdooField(nameof(VehicleOperator.Id))]
     public long Id { get; set; } = default!;
 
     /// <summary>
     /// The name.
     /// </summary>
-    [OdooField(nameof(MTOperator.Name))]
+    [OdooField(nameof(VehicleOperator.Name))]
     public string Name { get; set; } = default!;
 
     /// <summary>
     /// The operator key for sharing and connectivity between servers and Odoo.
     /// </summary>
-    [OdooField(nameof(MTOperator.OperatorKey))]
+    [OdooField(nameof(VehicleOperator.OperatorKey))]
     public string? OperatorKey { get; set; }
 
     /// <summary>
     /// The create date.
     /// </summary>
-    [OdooField(nameof(MTOperator.CreateDate))]
+    [OdooField(nameof(VehicleOperator.CreateDate))]
     public DateTime? CreateDate { get; set; } = default!;
 
     /// <summary>
     /// The write date.
     /// </summary>
-    [OdooField(nameof(MTOperator.WriteDate))]
+    [OdooField(nameof(VehicleOperator.WriteDate))]
     public DateTime? WriteDate { get; set; } = default!;
 
     /// <summary>
     /// The last update date.
     /// </summary>
-    [OdooField(nameof(MTOperator.LastUpdate))]
+    [OdooField(nameof(VehicleOperator.LastUpdate))]
     public DateTime? LastUpdate { get; set; }
 
     /// <inheritdoc />

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using PortaCapena.OdooJsonRpcClient.Attributes;
 using PortaCapena.OdooJsonRpcClient.Converters;
 using PortaCapena.OdooJsonRpcClient.Models;
-using static Prireto.Integration.Odoo.Constants.OdooConstants;
 
 namespace Prireto.Integration.Odoo.Models.Product
 {

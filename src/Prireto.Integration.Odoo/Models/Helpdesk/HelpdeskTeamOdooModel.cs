@@ -1,0 +1,25 @@
+using System;
+using Newtonsoft.Json;
+using PortaCapena.OdooJsonRpcClient.Attributes;
+using PortaCapena.OdooJsonRpcClient.Converters;
+using PortaCapena.OdooJsonRpcClient.Models;
+
+namespace Prireto.Integration.Odoo.Models.Helpdesk
+{
+    [OdooTableName("helpdesk.team")]
+    [JsonConverter(typeof(OdooModelConverter))]
+    public class HelpdeskTeamOdooModel : IOdooModel, IOdooAtributtesModel
+    {
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("__last_update")]
+        public DateTime? LastUpdate { get; set; }
+
+        [JsonProperty("display_name")]
+        public string? DisplayName { get; set; }
+
+        [JsonProperty("create_date")]
+        public DateTime? CreateDate { get; set; }
+    }
+}

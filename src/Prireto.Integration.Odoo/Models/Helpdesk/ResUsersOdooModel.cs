@@ -1,0 +1,25 @@
+using System;
+using Newtonsoft.Json;
+using PortaCapena.OdooJsonRpcClient.Attributes;
+using PortaCapena.OdooJsonRpcClient.Converters;
+using PortaCapena.OdooJsonRpcClient.Models;
+
+namespace Prireto.Integration.Odoo.Models.Helpdesk
+{
+    [OdooTableName("res.users")]
+    [JsonConverter(typeof(OdooModelConverter))]
+    public class ResUsersOdooModel : IOdooModel, IOdooAtributtesModel
+    {
+        [JsonProperty("name")]
+        public string? Name { get; set; }
+
+        [JsonProperty("id")]
+        public long Id { get; set; }
+
+        [JsonProperty("__last_update")]
+        public DateTime? LastUpdate { get; set; }
+
+        [JsonProperty("create_date")]
+        public DateTime? CreateDate { get; set; }
+    }
+}
