@@ -215,7 +215,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
     
     public void DeleteProductBoms(long productId)
     {
-        var bomLines = LoadAllBomsForProductTmplId(productId);
+        var bomLines = LoadAllBomsForProductId(productId);
         foreach (var bomLine in bomLines)
         {
             DeleteItem<MrpBomOdooModel>(bomLine.Id);
