@@ -186,6 +186,8 @@ public sealed class OdooStandInServer : IDisposable
                 return _store.Write(model, Ids(Arg(0)), AsVals(Arg(1)));
             case "unlink":
                 return _store.Unlink(model, Ids(Arg(0)));
+            case "fields_get":
+                return _store.FieldsGet(model);
             default:
                 throw new OdooRpcException("builtins.AttributeError", $"The method '{method}' does not exist on the model '{model}'");
         }

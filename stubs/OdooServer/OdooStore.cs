@@ -67,6 +67,46 @@ internal sealed class OdooStore
         }
     }
 
+    // fields_get of a model held here: each stored field with a type worked out from its values and a label from its name.
+    public JObject FieldsGet(string model)
+    {
+        lock (_lock)
+        {
+            if (!_models.TryGetValue(model, out var records)) throw new OdooRpcException("builtins.KeyError", $"Model '{model}' does not exist");
+            var fields = new JObject();
+            foreach (var name in records.Values.SelectMany(r => r.Properties().Select(p => p.Name)).Distinct())
+            {
+                var values = records.Values.Select(r => r[name]).Where(v => v != null).ToList();
+                fields[name] = new JObject { ["type"] = FieldType(name, values!), ["string"] = Label(name), ["required"] = false };
+            }
+            return fields;
+        }
+    }
+
+    // One kind for all set values; integers mixed with floats are float, other mixes char; only false/null values: boolean if any is false.
+    private static string FieldType(string name, List<JToken> values)
+    {
+        var kinds = values.Where(v => !IsUnset(v) || v is JArray).Select(v => Kind(name, v)).Distinct().ToList();
+        if (kinds.Count == 0) return values.Any(v => v.Type == JTokenType.Boolean) ? "boolean" : "char";
+        if (kinds.Count == 1) return kinds[0];
+        return kinds.All(k => k is "integer" or "float") ? "float" : "char";
+    }
+
+    private static string Kind(string name, JToken v) => v.Type switch
+    {
+        JTokenType.Boolean => "boolean",
+        JTokenType.Integer => name.EndsWith("_id") ? "many2one" : "integer",
+        JTokenType.Float => "float",
+        JTokenType.Array => "many2many",
+        JTokenType.String when DateTime.TryParseExact((string?)v, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out _) => "datetime",
+        JTokenType.String when DateTime.TryParseExact((string?)v, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _) => "date",
+        _ => "char",
+    };
+
+    // Odoo's default label: "partner_id" → "Partner", "tag_ids" → "Tag", "x_plm_stage" → "X Plm Stage".
+    private static string Label(string name) =>
+        CultureInfo.InvariantCulture.TextInfo.ToTitleCase((name.EndsWith("_ids") ? name[..^4] : name.EndsWith("_id") ? name[..^3] : name).Replace('_', ' ').Trim());
+
     private List<JObject> Existing(string model, List<int> ids)
     {
         _models.TryGetValue(model, out var records);

@@ -49,6 +49,14 @@ public class OdooClient
         return OdooResult<int>.Success(uid);
     }
 
+    /// <summary>fields_get on the model: its fields by name. An unknown model is a failed result.</summary>
+    public async Task<OdooResult<Dictionary<string, OdooPropertyInfo>>> GetModelAsync(string odooModelName)
+    {
+        JObject kwargs = new JObject { ["attributes"] = new JArray("type", "string", "required", "selection") };
+        OdooResult<JToken> result = await ExecuteKwAsync(odooModelName, "fields_get", new JArray(), kwargs).ConfigureAwait(false);
+        return Map(result, token => token.ToObject<Dictionary<string, OdooPropertyInfo>>() ?? new Dictionary<string, OdooPropertyInfo>());
+    }
+
     /// <summary>object.execute_kw on model; logs in first unless a uid is cached for (url, db, user).</summary>
     internal async Task<OdooResult<JToken>> ExecuteKwAsync(string model, string method, JArray positional, JObject kwargs)
     {
