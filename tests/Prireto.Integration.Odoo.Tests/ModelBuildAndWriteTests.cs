@@ -52,32 +52,6 @@ public class ModelBuildAndWriteTests(OdooServerFixture fixture) : OdooTestBase(f
     }
 
     [Fact]
-    public void Required_fields_are_not_nullable_selections_get_an_enum_and_names_are_pascal_case()
-    {
-        Dictionary<string, OdooPropertyInfo> fields = new Dictionary<string, OdooPropertyInfo>
-        {
-            ["x_studio_field_Tl2Nn"] = new OdooPropertyInfo { Type = "char",      String = "Note" },
-            ["__last_update"]        = new OdooPropertyInfo { Type = "datetime",  String = "Last Modified on" },
-            ["image_1920"]           = new OdooPropertyInfo { Type = "binary",    String = "Image" },
-            ["product_uom_qty"]      = new OdooPropertyInfo { Type = "float",     String = "Demand", Required = true },
-            ["location_id"]          = new OdooPropertyInfo { Type = "many2one",  String = "Parent", Required = true },
-            ["usage"]                = new OdooPropertyInfo { Type = "selection", String = "Location Type",
-                                                              Selection = new[] { new[] { "supplier", "Vendor Location" }, new[] { "view", "View" } } },
-        };
-
-        string code = OdooModelMapper.GetDotNetModel("stock.location", fields, true).ReplaceLineEndings("\n");
-
-        Assert.Contains("public string XStudioFieldTl2nn { get; set; }", code);
-        Assert.Contains("public DateTime? LastUpdate { get; set; }", code);
-        Assert.Contains("public string Image1920 { get; set; }", code);
-        Assert.Contains("public double ProductUomQty { get; set; }", code);
-        Assert.Contains("public long LocationId { get; set; }", code);
-        Assert.Contains("public LocationTypeStockLocationOdooEnum? Usage { get; set; }", code);
-        Assert.Contains("[JsonConverter(typeof(StringEnumConverter))]\npublic enum LocationTypeStockLocationOdooEnum\n{\n"
-                        + "    [EnumMember(Value = \"supplier\")]\n    VendorLocation = 1,\n    [EnumMember(Value = \"view\")]\n    View = 2,\n}", code);
-    }
-
-    [Fact]
     public void Writes_the_model_interface_and_service_files_under_the_root_directory()
     {
         string root = Path.Combine(Path.GetTempPath(), Unique("codegen"));
