@@ -225,7 +225,7 @@ namespace Prireto.Integration.Odoo.Services
             var odooRepo = new OdooRepository<ProductProductOdooModel>(odooConfig);
             var odooResult = await odooRepo
                 .Query()
-                .Where(x => x.DefaultCode, OdooOperator.EqualsTo, "10001")
+                .Where(x => x.Image1920, OdooOperator.EqualsTo, null)
                 .ToListAsync();
             var ccc = odooResult.Value;
             return ccc;
