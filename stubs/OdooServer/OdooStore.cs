@@ -25,7 +25,7 @@ internal sealed class OdooStore
                 .Where(r => Matches(r, domain))
                 .Skip(Math.Max(offset, 0));
             if (limit > 0) found = found.Take(limit);
-            return new JArray(found.Select(r => Project(r, fields)));
+            return new JArray(found.Select(r => Project(Computed(model, r), fields)));
         }
     }
 
@@ -93,6 +93,17 @@ internal sealed class OdooStore
             return new JArray(((JArray)list.Last()[2]!).Select(t => t.DeepClone()));
         return value?.DeepClone() ?? JValue.CreateNull();
     }
+
+    // Computed fields, as Odoo has them: a stock.quant's available_quantity is its quantity less its reserved_quantity.
+    private static JObject Computed(string model, JObject record)
+    {
+        if (model != "stock.quant") return record;
+        var result = (JObject)record.DeepClone();
+        result["available_quantity"] = Quantity(record["quantity"]) - Quantity(record["reserved_quantity"]);
+        return result;
+    }
+
+    private static decimal Quantity(JToken? v) => IsUnset(v) ? 0 : Number(v!) ?? 0;
 
     private static JObject Project(JObject record, JArray? fields)
     {

@@ -1003,10 +1003,15 @@ public class OdooVehicleServices : OdooServicesBase
     #region LoadVehicleConfigurationItemDetails
     public MTVehicleConfigurationItemDetails? LoadVehicleConfigurationItemDetails(long configurationItemId)
     {
+        OdooFilter<LotPropertyBagOdooModel> lotPropertyFilter = OdooFilter<LotPropertyBagOdooModel>.Create().EqualTo(x => x.LotId, configurationItemId);
+        IList<LotPropertyBagOdooModel> lotProperties = LoadItems(lotPropertyFilter);
 
-
-
-        return null;
+        var result = new MTVehicleConfigurationItemDetails();
+        foreach (LotPropertyBagOdooModel lotProperty in lotProperties)
+        {
+            result.Details.Add(new MTConfigurationItemDetail(lotProperty));
+        }
+        return result;
     }
     #endregion LoadVehicleConfigurationItemDetails
 
@@ -1018,6 +1023,11 @@ public class OdooVehicleServices : OdooServicesBase
         {
             equipmentItem.ProductNo = productVariant.DefaultCode.OrEmpty();
             equipmentItem.ProductDescription = CleanProductDescription(productVariant.Description.OrEmpty());
+        }
+
+        if (productVariant == null)
+        {
+            return;
         }
 
         OdooFilter<ProductTemplateOdooModel> productTmplFilter = OdooFilter<ProductTemplateOdooModel>.Create().EqualTo(x => x.Id, productVariant.ProductTmplId);
