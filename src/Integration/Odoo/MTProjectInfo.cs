@@ -43,7 +43,7 @@ public class MTProjectInfo
 		{
 			result.FirstTransactionDate = OdooTimeEntries.Min(item => item.Date);
 			result.LastTransactionDate = OdooTimeEntries.Max(item => item.Date);
-			result.TimeEntryHours = OdooTimeEntries.Sum(item => item.Amount);
+			result.TimeEntryHours = (decimal)OdooTimeEntries.Sum(item => item.UnitAmount.GetValueOrDefault());
 			var userIds = OdooTimeEntries.Select(item => item.UserId).Distinct().ToList();
 			result.EmployeeCount = userIds.Count;
 		}

@@ -62,6 +62,7 @@ public class MTAnalyticAccountInfo
             AnalyticAccountName = AnalyticAccountName.OrEmpty(),
             AnalyticCompanyId = AnalyticCompanyId,
             AnalyticCompanyName = AnalyticCompanyName,
+            ProjectCount = OdooProjects.Count,
             AnalyticLineCount = AnalyticLines.Count
         };
 
