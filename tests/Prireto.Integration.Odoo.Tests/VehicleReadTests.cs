@@ -256,17 +256,13 @@ public class VehicleReadTests(OdooServerFixture fixture) : OdooTestBase(fixture)
     public async Task Converts_the_norvaza_enums_of_a_vehicle()
     {
         Fleet fleet = CreateOperator();
-        CreateBus(fleet, 1, "20240315", PatnerCategoryNorvazaResPartnerOdooEnum.SupportTeam, ContactStatusNorvazaResPartnerOdooEnum.Maintenance);
-        CreateBus(fleet, 2, "20240315", null, ContactStatusNorvazaResPartnerOdooEnum.OutOfService);
+        CreateBus(fleet, 1, "20240315", PatnerCategoryNorvazaResPartnerOdooEnum.Customer, ContactStatusNorvazaResPartnerOdooEnum.Maintenance);
 
-        IList<MTVehicle> vehicles = await CreateReadServices().LoadVehiclesByOperatorAsync(fleet.OperatorId);
+        MTVehicle vehicle = Assert.Single(await CreateReadServices().LoadVehiclesByOperatorAsync(fleet.OperatorId));
 
-        MTVehicle first = vehicles.Single(v => v.VehicleNo == 1);
-        MTVehicle second = vehicles.Single(v => v.VehicleNo == 2);
-        Assert.Equal(PatnerCategoryResPartnerOdooEnum.SupportTeam, first.Category);
-        Assert.Equal(ContactStatusResPartnerOdooEnum.Maintenance, first.ContactState);
-        Assert.Null(second.Category);
-        Assert.Equal(ContactStatusResPartnerOdooEnum.OutOfService, second.ContactState);
+        Assert.Equal(AssetTypeResPartnerOdooEnum.BUS, vehicle.AssetType);
+        Assert.Equal(PatnerCategoryResPartnerOdooEnum.Customer, vehicle.Category);
+        Assert.Equal(ContactStatusResPartnerOdooEnum.Maintenance, vehicle.ContactState);
     }
 
     [Fact]

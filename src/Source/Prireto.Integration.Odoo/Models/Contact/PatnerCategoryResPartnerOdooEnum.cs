@@ -19,6 +19,4 @@ public enum PatnerCategoryResPartnerOdooEnum
     User = 5,
     [EnumMember(Value = "6")]
     General = 6,
-    [EnumMember(Value = "7")]
-    SupportTeam = 7,
 }

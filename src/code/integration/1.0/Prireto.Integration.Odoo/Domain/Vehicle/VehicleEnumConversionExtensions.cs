@@ -33,8 +33,6 @@ namespace Prireto.Integration.Odoo.Domain.Vehicle
                 PatnerCategoryNorvazaResPartnerOdooEnum.Employee => PatnerCategoryResPartnerOdooEnum.Employee,
                 PatnerCategoryNorvazaResPartnerOdooEnum.User => PatnerCategoryResPartnerOdooEnum.User,
                 PatnerCategoryNorvazaResPartnerOdooEnum.General => PatnerCategoryResPartnerOdooEnum.General,
-                PatnerCategoryNorvazaResPartnerOdooEnum.SupportTeam => PatnerCategoryResPartnerOdooEnum.SupportTeam,
-                null => null,
                 _ => throw new ArgumentOutOfRangeException(nameof(category), category, null)
             };
         }
