@@ -15,13 +15,14 @@ using Prireto.Integration.Odoo.Models;
 using Prireto.Integration.Odoo.Models.Contact;
 using Prireto.Integration.Odoo.Models.Product;
 using Prireto.Integration.Odoo.Models.Stock;
+using Prireto.Integration.Odoo.Utils;
 using Microsoft.Extensions.Logging;
 using PortaCapena.OdooJsonRpcClient.Models;
 using PortaCapena.OdooJsonRpcClient.Request;
 
 namespace Prireto.Integration.Odoo.Services;
 
-public class OdooVehicleServices : OdooServicesBase
+public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServices
 {
     #region Declarations
 
@@ -92,7 +93,29 @@ public class OdooVehicleServices : OdooServicesBase
 
     public MTVehicle? CommissionBus(string operatorKey, int busNo)
     {
-        return null;
+        return CommissionBus(LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.XResCompanyCode, operatorKey)).ResPartnerId.GetValueOrDefault(), busNo);
+    }
+
+    public MTVehicle CommissionBus(long operatorId, int busNo)
+    {
+        ValidateBusNo(busNo);
+        ResPartnerOdooModel vehicleOperator = DoLoadResPartnerOdooModelById(operatorId)!;
+        string              operatorKey     = LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId)).XResCompanyCode!;
+        long                locationId      = DoCreateVehicleLocation(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo), operatorKey);
+        long                productId       = DoCreateVehicleProduct(VehicleIdBuilder.BuildProductKey(operatorKey, busNo), vehicleOperator.CompanyId, locationId);
+        long                contactId       = DoCreateVehicleContact(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo), vehicleOperator, productId, locationId);
+        return new MTVehicle(DoLoadResPartnerOdooModelById(contactId)!);
+    }
+
+    public async Task<MTVehicle> CommissionBusAsync(long operatorId, int busNo)
+    {
+        ValidateBusNo(busNo);
+        ResPartnerOdooModel vehicleOperator = (await DoLoadResPartnerOdooModelByIdAsync(operatorId))!;
+        string              operatorKey     = (await LoadItemAsync(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId))).XResCompanyCode!;
+        long                locationId      = await DoCreateVehicleLocationAsync(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo), operatorKey);
+        long                productId       = await DoCreateVehicleProductAsync(VehicleIdBuilder.BuildProductKey(operatorKey, busNo), vehicleOperator.CompanyId, locationId);
+        long                contactId       = await DoCreateVehicleContactAsync(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo), vehicleOperator, productId, locationId);
+        return new MTVehicle((await DoLoadResPartnerOdooModelByIdAsync(contactId))!);
     }
 
     private static void ValidateBusNo(int busNo)
@@ -164,6 +187,10 @@ public class OdooVehicleServices : OdooServicesBase
         OdooDictionaryModel<ProductProductOdooModel> model = CreateProductProductDictionaryModel(productKey, companyId, locationId);
         long productId = await CreateItemAsync<ProductProductOdooModel>(model);
 
+        if (productId != 0)
+        {
+            _ = _billOfMaterialsServices.CreateBomForProduct(productKey, productId);
+        }
         return productId;
     }
     private static OdooDictionaryModel<ProductProductOdooModel> CreateProductProductDictionaryModel(string productKey, long? companyId, long locationId)
@@ -284,7 +311,49 @@ public class OdooVehicleServices : OdooServicesBase
     }
     #endregion Commission Vehicle
 
+    #region Add Equipment
+
+    public MTVehicle AddEquipment(string busId, string serialNo)
+    {
+        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo)!;
+        StockLocationOdooModel location  = DoLoadLocationByName(VehicleIdBuilder.BuildLocationKeyFromBusId(busId))!;
+        CreateItem(OdooDictionaryModel.Create(() => new StockQuantOdooModel { LocationId = location.Id, ProductId = equipment.ProductId, LotId = equipment.LotId, CompanyId = equipment.CompanyId, Quantity = 1 }));
+
+        MTVehicle vehicle = new MTVehicle(DoLoadResPartnerOdooModelByName(busId)!);
+        DoUpdateVehicleWithEquipment(vehicle, location, _propertyKeyInfoProvider.GetKeys());
+        return vehicle;
+    }
+
+    public async Task<MTVehicle> AddEquipmentAsync(string busId, string serialNo)
+    {
+        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo)!;
+        StockLocationOdooModel location  = (await DoLoadLocationByNameAsync(VehicleIdBuilder.BuildLocationKeyFromBusId(busId)))!;
+        await CreateItemAsync(OdooDictionaryModel.Create(() => new StockQuantOdooModel { LocationId = location.Id, ProductId = equipment.ProductId, LotId = equipment.LotId, CompanyId = equipment.CompanyId, Quantity = 1 }));
+
+        MTVehicle vehicle = new MTVehicle((await DoLoadResPartnerOdooModelByNameAsync(busId))!);
+        await DoUpdateVehicleWithEquipmentAsync(vehicle, location, await _propertyServices.LoadPropertyKeysAsync());
+        return vehicle;
+    }
+
+    #endregion Add Equipment
+
     #region Delete Vehicle
+
+    public bool DeleteBus(long operatorId, int busNo)
+    {
+        string operatorKey = LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId)).XResCompanyCode!;
+        return DoDeleteVehicleContact(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo))
+            && DoDeleteVehicleProduct(VehicleIdBuilder.BuildProductKey(operatorKey, busNo))
+            && DoDeleteVehicleLocation(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo));
+    }
+
+    public async Task<bool?> DeleteAsync(long operatorId, int busNo)
+    {
+        string operatorKey = (await LoadItemAsync(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId))).XResCompanyCode!;
+        return await DoDeleteVehicleContactAsync(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo))
+            && await DoDeleteVehicleProductAsync(VehicleIdBuilder.BuildProductKey(operatorKey, busNo))
+            && await DoDeleteVehicleLocationAsync(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo));
+    }
 
     private bool DoDeleteVehicleLocation(string locationKey)
     {
@@ -328,6 +397,8 @@ public class OdooVehicleServices : OdooServicesBase
         ProductProductOdooModel? product = await LoadItemAsync(productFilter);
         if (product != null)
         {
+            _odooProductServices.DeleteProductProperties(product.Id);
+            _billOfMaterialsServices.DeleteProductBoms(product.Id);
             await DeleteItemAsync<ProductProductOdooModel>(product.Id);
         }
         return true;
@@ -365,11 +436,12 @@ public class OdooVehicleServices : OdooServicesBase
 
     private async Task<bool> DoDeleteVehicleContactAsync(string busId)
     {
-        OdooFilter<ProductProductOdooModel> productFilter = OdooFilter<ProductProductOdooModel>.Create().EqualTo(x => x.Barcode, busId);
-        ProductProductOdooModel? product = await LoadItemAsync(productFilter);
-        if (product != null)
+        OdooFilter<ResPartnerOdooModel> filter = OdooFilter<ResPartnerOdooModel>.Create().EqualTo(x => x.Barcode, busId);
+        ResPartnerOdooModel? resPartner = await LoadItemAsync(filter);
+        if (resPartner != null)
         {
-            await DeleteItemAsync<ProductProductOdooModel>(product.Id);
+            DoDeleteVehicleProperties(resPartner.Id);
+            await DeleteItemAsync<ResPartnerOdooModel>(resPartner.Id);
         }
         return true;
     }

@@ -134,13 +134,38 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
         return result;
     }
 
+    public void CommissionVehicle(string busId, string parentId)
+    {
+        var busContact = DoLoadContactForBusId(busId);
+        UpdateItem(busContact.Id, OdooDictionaryModel.Create(() => new ResPartnerOdooModel { ParentId = parentId.ToLong(), XContactState = ContactStatusResPartnerOdooEnum.Commissioned }));
+    }
+
     public void CommissionVehicleEquipment(string busId, IList<string> serialNos)
     {
+        foreach (var serialNo in serialNos)
+        {
+            CommissionVehicleEquipment(busId, serialNo);
+        }
     }
 
     public void CommissionVehicleEquipment(string busId, string serialNo)
     {
+        var commissionOrder = LoadCommissionVehicleOrdersForVehicle(busId).Last();
+        var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo));
 
+        var orderLine = new MTCommissionVehicleOrderLine()
+        {
+            Name = serialNo,
+            RepairId = commissionOrder.Id,
+            CompanyId = commissionOrder.CompanyId,
+            ProductId = lot.ProductId,
+            LotId = lot.Id,
+            LocationId = commissionOrder.LocationId,
+            LocationDestId = commissionOrder.LocationId,
+            ProductUom = 1
+        };
+
+        CreateItem<RepairLineOdooModel>(orderLine.ToOdooDictionaryModel());
     }
 
     public MTCommissionVehicleOrder CreateNewCommissionVehicleOrder(string busId)
@@ -169,7 +194,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
         };
 
         var repairModel = newCommissionVehicleOrder.ToOdooDictionaryModel();
-        var createId = CreateItem<RepairOrderOdooModel>(repairModel);
+        newCommissionVehicleOrder.Id = CreateItem<RepairOrderOdooModel>(repairModel);
 
         return newCommissionVehicleOrder;
     }
@@ -198,7 +223,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
         var rowOrders = LoadItems<RepairOrderOdooModel>(filter);
 
         var prefix = "COMM-" + busId.Replace("-BUS", string.Empty) + "-";
-        var lastIndex = rowOrders.GetLastSerialNr(prefix);
+        var lastIndex = rowOrders.GetLastSerialNr(prefix.TrimEnd('-'));
         var nextIndex = lastIndex + 1;
         return prefix + nextIndex.ToString().PadLeft(4, '0');
     }
@@ -255,7 +280,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
     private IList<MTStockMoveLine> DoLoadMoveLinesForMoveId(long moveId)
     {
         var filter = OdooFilter<StockMoveLineOdooModel>.Create()
-            .EqualTo(x => x.Id, moveId);
+            .EqualTo(x => x.MoveId, moveId);
 
         var items = this.LoadItems<StockMoveLineOdooModel>(filter);
 
