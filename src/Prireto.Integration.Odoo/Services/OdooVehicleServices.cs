@@ -100,7 +100,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
     {
         ValidateBusNo(busNo);
         ResPartnerOdooModel vehicleOperator = DoLoadResPartnerOdooModelById(operatorId)!;
-        string              operatorKey     = LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId)).XResCompanyCode!;
+        string              operatorKey     = DoLoadOperatorKey(operatorId);
         long                locationId      = DoCreateVehicleLocation(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo), operatorKey);
         long                productId       = DoCreateVehicleProduct(VehicleIdBuilder.BuildProductKey(operatorKey, busNo), vehicleOperator.CompanyId, locationId);
         long                contactId       = DoCreateVehicleContact(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo), vehicleOperator, productId, locationId);
@@ -111,7 +111,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
     {
         ValidateBusNo(busNo);
         ResPartnerOdooModel vehicleOperator = (await DoLoadResPartnerOdooModelByIdAsync(operatorId))!;
-        string              operatorKey     = (await LoadItemAsync(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId))).XResCompanyCode!;
+        string              operatorKey     = await DoLoadOperatorKeyAsync(operatorId);
         long                locationId      = await DoCreateVehicleLocationAsync(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo), operatorKey);
         long                productId       = await DoCreateVehicleProductAsync(VehicleIdBuilder.BuildProductKey(operatorKey, busNo), vehicleOperator.CompanyId, locationId);
         long                contactId       = await DoCreateVehicleContactAsync(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo), vehicleOperator, productId, locationId);
@@ -341,7 +341,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public bool DeleteBus(long operatorId, int busNo)
     {
-        string operatorKey = LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId)).XResCompanyCode!;
+        string operatorKey = DoLoadOperatorKey(operatorId);
         return DoDeleteVehicleContact(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo))
             && DoDeleteVehicleProduct(VehicleIdBuilder.BuildProductKey(operatorKey, busNo))
             && DoDeleteVehicleLocation(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo));
@@ -349,7 +349,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public async Task<bool?> DeleteAsync(long operatorId, int busNo)
     {
-        string operatorKey = (await LoadItemAsync(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId))).XResCompanyCode!;
+        string operatorKey = await DoLoadOperatorKeyAsync(operatorId);
         return await DoDeleteVehicleContactAsync(VehicleIdBuilder.BuildVehicleName(operatorKey, busNo))
             && await DoDeleteVehicleProductAsync(VehicleIdBuilder.BuildProductKey(operatorKey, busNo))
             && await DoDeleteVehicleLocationAsync(VehicleIdBuilder.BuildLocationKey(operatorKey, busNo));
@@ -656,6 +656,17 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
         OdooFilter<ResPartnerOdooModel> filter = OdooFilter<ResPartnerOdooModel>.Create().EqualTo(x => x.Id, id);
         ResPartnerOdooModel? resPartnerOdooModel = await LoadItemAsync(filter);
         return resPartnerOdooModel;
+    }
+    private string DoLoadOperatorKey(long operatorId)
+    {
+        OdooFilter<NorvazaResPartnerOdooModel> filter = OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId);
+        return LoadItem(filter).XResCompanyCode!;
+    }
+    private async Task<string> DoLoadOperatorKeyAsync(long operatorId)
+    {
+        OdooFilter<NorvazaResPartnerOdooModel> filter = OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId);
+        NorvazaResPartnerOdooModel vehicleOperator = await LoadItemAsync(filter);
+        return vehicleOperator.XResCompanyCode!;
     }
 
     private void RefreshLocationCache()
