@@ -63,7 +63,7 @@ public class OdooTicketServices : OdooServicesBase, IOdooTicketServices
         if (ticket == null)
             return null;
         
-        var vehicle = DoLoadVehicleFromPartnerName(ticket.PartnerName);
+        var vehicle = DoLoadVehicleFromPartnerName(ticket.OperatorId, ticket.PartnerName);
         var mtTicket = BuildMTTicket(ticket, vehicle);
         return mtTicket;
     }
@@ -75,7 +75,7 @@ public class OdooTicketServices : OdooServicesBase, IOdooTicketServices
         if (ticket == null)
             return null;
 
-        var vehicle = DoLoadVehicleFromPartnerName(ticket.PartnerName);
+        var vehicle = DoLoadVehicleFromPartnerName(ticket.OperatorId, ticket.PartnerName);
         return BuildMTTicket(ticket, vehicle);
     }
 
@@ -95,28 +95,26 @@ public class OdooTicketServices : OdooServicesBase, IOdooTicketServices
     
     public IList<MTTicket> LoadTicketsByBusId(string busId, bool loadBusInfo = false)
     {
-        var cacheKey = "tickets.ticketlistbyBusId." + busId;
+        var cacheKey = "tickets.ticketlistbyBusId." + busId + "." + loadBusInfo;
         return _cacheService.GetOrLoadList(cacheKey, DoLoadTicketsByVehicleName(busId, loadBusInfo));
     }
 
     public async Task<IList<MTTicket>> LoadTicketsByBusIdAsync(string busId, bool loadBusInfo = false)
     {
-        var cacheKey = "tickets.ticketlistbyBusId." + busId;
+        var cacheKey = "tickets.ticketlistbyBusId." + busId + "." + loadBusInfo;
         return await _cacheService.GetOrLoadListAsync(cacheKey, DoLoadTicketsByVehicleNameAsync(busId, loadBusInfo));
     }
 
     private IList<MTTicket> DoLoadTicketsByVehicleName(string vehicleName, bool loadBusInfo = false)
     {
         var tickets = _odooHelpdeskServices.LoadHelpdeskTicketsByBusId(vehicleName);
-        MTVehicle? vehicle = null;
-        return tickets.Select(item => BuildMTTicket(item, vehicle)).ToList();
+        return tickets.Select(item => BuildMTTicket(item, loadBusInfo ? DoLoadVehicleFromPartnerName(item.OperatorId, item.PartnerName) : null)).ToList();
     }
 
     private async Task<IList<MTTicket>> DoLoadTicketsByVehicleNameAsync(string vehicleName, bool loadBusInfo = false)
     {
         var tickets = await _odooHelpdeskServices.LoadHelpdeskTicketsByVehicleNameAsync(vehicleName);
-        MTVehicle? vehicle = null;
-        return tickets.Select(item => BuildMTTicket(item, vehicle)).ToList();
+        return tickets.Select(item => BuildMTTicket(item, loadBusInfo ? DoLoadVehicleFromPartnerName(item.OperatorId, item.PartnerName) : null)).ToList();
     }
     
     private void Initialize()
@@ -226,9 +224,9 @@ public class OdooTicketServices : OdooServicesBase, IOdooTicketServices
         return mtTicket;
     }
 
-    private MTVehicle? DoLoadVehicleFromPartnerName(string partnerName)
+    private MTVehicle? DoLoadVehicleFromPartnerName(long? operatorId, string partnerName)
     {
-        return null;
+        return operatorId.HasValue ? _odooVehicleReadServices.LoadVehicleByName(operatorId.Value, partnerName) : null;
     }
     
     private PriorityHelpdeskTicketOdooEnum GetPriorityEnumFromString(string priority)
