@@ -28,7 +28,8 @@ public class BillOfMaterialsTests(OdooServerFixture fixture) : OdooTestBase(fixt
         BillOfMaterialsServices services = CreateServices();
         OdooProductServices products = CreateProducts();
         string no = Unique("P");
-        long productId = CreateProduct(no);
+        long tmplId = Random.Shared.NextInt64(1_000_000, long.MaxValue);
+        long productId = Generic.CreateItem(OdooDictionaryModel.Create(() => new ProductProductOdooModel { Name = no, DefaultCode = no, ProductTmplId = tmplId }));
         products.LoadProductById(productId);
         Generic.UpdateItem(productId, OdooDictionaryModel.Create(() => new ProductProductOdooModel { Name = no + " renamed" }));
 
@@ -37,7 +38,7 @@ public class BillOfMaterialsTests(OdooServerFixture fixture) : OdooTestBase(fixt
         MrpBomOdooModel bom = services.LoadActiveBomById(bomId!.Value);
         Assert.Equal($"{no} - V100", bom.Code);
         Assert.Equal(100, bom.Version);
-        Assert.Equal(productId, bom.ProductId);
+        Assert.Equal((productId, tmplId), (bom.ProductId, bom.ProductTmplId));
         Assert.Equal(1, bom.ProductQty);
         Assert.Equal(no + " renamed", products.LoadProductById(productId)!.Name);
     }
@@ -49,7 +50,8 @@ public class BillOfMaterialsTests(OdooServerFixture fixture) : OdooTestBase(fixt
         long productId = CreateProduct(Unique("P"));
         long componentId = CreateProduct(Unique("C"));
         long bomId = services.CreateBomForProduct("P", productId)!.Value;
-        long copyId = services.CreateBomByBomData(new MrpBomOdooModel { Code = "copy", ProductQty = 1, ProductId = productId, Active = false, Version = 101 })!.Value;
+        long copyId = services.CreateBomByBomData(new MrpBomOdooModel { Code = "copy", ProductQty = 1, ProductId = productId, ProductTmplId = productId, Active = false, Version = 101 })!.Value;
+        Assert.Equal(productId, services.LoadArchivedBomById(copyId).ProductTmplId);
 
         long lineId = services.CreateBomLineByProductAndQuantity(componentId, 2.5, bomId)!.Value;
         MrpBomLineOdooModel line = services.LoadBomLineById(lineId);

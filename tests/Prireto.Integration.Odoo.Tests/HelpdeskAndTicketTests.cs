@@ -74,7 +74,7 @@ public class HelpdeskAndTicketTests(OdooServerFixture fixture) : OdooTestBase(fi
         Name = "Screen dark " + l.Tag, Title = "Screen dark " + l.Tag, Description = "Front display stays dark",
         PartnerName = busName, OperatorId = operatorId, CreatedBy = l.UserId, UserId = l.UserId, TeamId = l.TeamId, Status = l.StageId,
         TicketTypeId = l.TypeId, IssueCategoryId = l.IssueId, ResolutionCategoryId = l.ResolutionId, CompanyId = l.CompanyId,
-        Priority = PriorityHelpdeskTicketOdooEnum.HighPriority, CreateDate = new DateTime(2024, 5, 6, 7, 8, 9),
+        NorvazaCreatedBy = "J. Jansen (VIA)", Priority = PriorityHelpdeskTicketOdooEnum.HighPriority, CreateDate = new DateTime(2024, 5, 6, 7, 8, 9),
     };
 
     #endregion
@@ -170,6 +170,7 @@ public class HelpdeskAndTicketTests(OdooServerFixture fixture) : OdooTestBase(fi
         Assert.Equal(("Issue " + l.Tag, "Resolution " + l.Tag), (ticket.IssueCategoryStr, ticket.ResolutionCategoryStr));
         Assert.Equal(("User " + l.Tag, "User " + l.Tag, "Company " + l.Tag), (ticket.CreatedByStr, ticket.AssigneeStr, ticket.CompanyStr));
         Assert.Equal("HighPriority", ticket.Priority);
+        Assert.Equal("J. Jansen (VIA)", ticket.NorvazaCreatedByStr);
         Assert.Equal("Team " + l.Tag, ticketAsync!.TeamStr);
         Assert.Null(CreateTicketServices().LoadTicketById(999999999));
     }

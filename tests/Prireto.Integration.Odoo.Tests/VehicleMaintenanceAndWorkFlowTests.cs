@@ -148,7 +148,7 @@ public class VehicleMaintenanceAndWorkFlowTests(OdooServerFixture fixture) : Odo
         Assert.Equal(bus.Id, withEquipment.Id);
         MTVehicleEquipment equipment = Assert.Single(withEquipment.Equipment);
         Assert.Equal((lot.Serial, lot.ProductId, 1d), (equipment.SerialNo, equipment.ProductId, equipment.AvailableQuantity));
-        Assert.Equal([lot.Id, lotAsync.Id], withMonitors.Monitors.Select(m => m.LotId));
+        Assert.Equal([(lot.Id, lot.Serial), (lotAsync.Id, lotAsync.Serial)], withMonitors.Monitors.Select(m => (m.LotId, m.SerialNo)));
     }
 
     #endregion
@@ -246,14 +246,19 @@ public class VehicleMaintenanceAndWorkFlowTests(OdooServerFixture fixture) : Odo
         WorkFlowServices workFlow = CreateWorkFlowServices();
         MTCommissionVehicleOrder earlier = workFlow.CreateNewCommissionVehicleOrder(bus.Name);
         MTCommissionVehicleOrder latest = workFlow.CreateNewCommissionVehicleOrder(bus.Name);
+        long repairId = Generic.CreateItem(OdooDictionaryModel.Create(() => new RepairOrderOdooModel { Name = "RO-" + bus.Name, ProductId = bus.ProductLinkId!.Value }));
+        long stockId = Generic.CreateItem(OdooDictionaryModel.Create(() => new StockLocationOdooModel { Name = Unique("WH/Stock"), CompanyId = 1 }));
+        Generic.CreateItem(OdooDictionaryModel.Create(() => new StockQuantOdooModel { LocationId = stockId, ProductId = first.ProductId, LotId = first.Id, Quantity = 1 }));
 
         workFlow.CommissionVehicleEquipment(bus.Name, [first.Serial, second.Serial]);
 
         IList<MTRepairOrder> orders = workFlow.LoadRepairOrdersForVehicle(bus.Name);
         Assert.Empty(orders.Single(o => o.Id == earlier.Id).Lines);
+        Assert.Empty(orders.Single(o => o.Id == repairId).Lines);
         IList<MTRepairLine> lines = orders.Single(o => o.Id == latest.Id).Lines;
         Assert.Equal([(first.Serial, first.ProductId, first.Id), (second.Serial, second.ProductId, second.Id)], lines.Select(l => (l.Name, l.ProductId, l.LotId!.Value)));
-        Assert.All(lines, l => Assert.Equal((latest.LocationId, latest.LocationId, 1L), (l.LocationId, l.LocationDestId, l.CompanyId!.Value)));
+        Assert.Equal([(stockId, latest.LocationId), (0, latest.LocationId)], lines.Select(l => (l.LocationId, l.LocationDestId)));
+        Assert.All(lines, l => Assert.Equal(1L, l.CompanyId!.Value));
     }
 
     #endregion

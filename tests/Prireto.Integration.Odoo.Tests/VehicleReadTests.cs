@@ -223,7 +223,7 @@ public class VehicleReadTests(OdooServerFixture fixture) : OdooTestBase(fixture)
         Assert.Equal([fleet.Bus.Name, second.Name], handed);
         MTVehicle first = vehicles.Single(v => v.Name == fleet.Bus.Name);
         MTMonitor monitor = Assert.Single(first.Monitors);
-        Assert.Equal(fleet.Bus.MonitorLotId, monitor.LotId);
+        Assert.Equal((fleet.Bus.MonitorLotId, fleet.Bus.MonitorSerial), (monitor.LotId, monitor.SerialNo));
         Assert.Equal(fleet.Bus.MonitorNo, monitor.ProductNo);
         Assert.Equal("21", monitor.ScreenSize);
         Assert.Equal("10.0.0.5", monitor.IPAddress);
@@ -249,7 +249,7 @@ public class VehicleReadTests(OdooServerFixture fixture) : OdooTestBase(fixture)
         Assert.Equal(2, vehicle.Equipment.Count);
         Assert.Equal(new DateTime(2024, 3, 15), vehicle.CommissionDate);
         Assert.Equal(fleet.OperatorKey, vehicleAsync!.OperatorKey);
-        Assert.Equal("21", Assert.Single(vehicleAsync.Monitors).ScreenSize);
+        Assert.Equal(("21", fleet.Bus.MonitorSerial), (Assert.Single(vehicleAsync.Monitors).ScreenSize, vehicleAsync.Monitors[0].SerialNo));
     }
 
     [Fact]

@@ -168,6 +168,7 @@ public class OdooTicketServices : OdooServicesBase, IOdooTicketServices
             ResolutionCategoryStr = GetResolutionCategoryNameFromId(_resolutionCategories, helpdeskTicket.ResolutionCategoryId),
             TeamStr = GetTeamNameFromId(_helpdeskTeams, helpdeskTicket.TeamId),
             CreatedByStr = GetUserFromId(_users, helpdeskTicket.CreatedBy),
+            NorvazaCreatedByStr = helpdeskTicket.NorvazaCreatedBy,
             AssigneeStr = GetUserFromId(_users, helpdeskTicket.UserId),
             TicketTypeStr = GetTicketTypeFromId(_ticketTypes, helpdeskTicket.TicketTypeId),
         };

@@ -910,6 +910,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             var resultItem = new MTVehicleEquipment(stockItem);
             ProductInfo productInfo = await _productInfoProvider.GetProductInfoAsync(stockItem.ProductId);
             resultItem.Update(productInfo);
+            UpdateWithSerialNo(resultItem);
 
 
 

@@ -150,8 +150,10 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
     public void CommissionVehicleEquipment(string busId, string serialNo)
     {
-        var commissionOrder = LoadCommissionVehicleOrdersForVehicle(busId).Last();
+        var prefix = "COMM-" + busId.Replace("-BUS", string.Empty) + "-";
+        var commissionOrder = LoadCommissionVehicleOrdersForVehicle(busId).Where(x => x.Name.OrEmpty().StartsWith(prefix)).MaxBy(x => x.Id)!;
         var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo));
+        var quant = LoadItems(OdooFilter<StockQuantOdooModel>.Create().EqualTo(x => x.LotId, lot.Id)).FirstOrDefault(x => x.Quantity > 0);
 
         var orderLine = new MTCommissionVehicleOrderLine()
         {
@@ -160,7 +162,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
             CompanyId = commissionOrder.CompanyId,
             ProductId = lot.ProductId,
             LotId = lot.Id,
-            LocationId = commissionOrder.LocationId,
+            LocationId = quant?.LocationId ?? 0,
             LocationDestId = commissionOrder.LocationId,
             ProductUom = 1
         };

@@ -676,6 +676,7 @@ public class OdooVehicleReadServices : OdooServicesBase, IOdooVehicleReadService
 
             var productInfo = await _productInfoProvider.GetProductInfoAsync(item.ProductId);
             resultItem.Update(productInfo);
+            UpdateWithSerialNo(resultItem);
 
             if (resultItem.AvailableQuantity > .0)             // Consider that since equipment could be removed from the vehicle, a previous empty quantity should be ignored
             {

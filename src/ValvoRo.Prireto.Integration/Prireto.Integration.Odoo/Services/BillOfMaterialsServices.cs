@@ -123,6 +123,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
             Code = BomCodeBuilder.CreateCode(productNo, version),
             ProductQty = 1,
             ProductId = productId,
+            ProductTmplId = _odooProductServices.LoadProductById(productId).ProductTmplId,
             Active = true,
             Version = version
         };
@@ -137,6 +138,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
             Code = bomModel.Code,
             ProductQty = bomModel.ProductQty,
             ProductId = bomModel.ProductId,
+            ProductTmplId = bomModel.ProductTmplId,
             Active = bomModel.Active,
             Version = bomModel.Version
         });
