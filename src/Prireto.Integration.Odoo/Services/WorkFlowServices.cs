@@ -142,32 +142,33 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
     public void CommissionVehicleEquipment(string busId, IList<string> serialNos)
     {
+        var prefix = BuildCommissionIdPrefix(busId);
+        var commissionOrder = LoadCommissionVehicleOrdersForVehicle(busId).Where(x => x.Name.OrEmpty().StartsWith(prefix)).MaxBy(x => x.Id)!;
+
         foreach (var serialNo in serialNos)
         {
-            CommissionVehicleEquipment(busId, serialNo);
+            var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo));
+            var quant = LoadItems(OdooFilter<StockQuantOdooModel>.Create().EqualTo(x => x.LotId, lot.Id)).FirstOrDefault(x => x.Quantity > 0);
+
+            var orderLine = new MTCommissionVehicleOrderLine()
+            {
+                Name = serialNo,
+                RepairId = commissionOrder.Id,
+                CompanyId = commissionOrder.CompanyId,
+                ProductId = lot.ProductId,
+                LotId = lot.Id,
+                LocationId = quant?.LocationId ?? 0,
+                LocationDestId = commissionOrder.LocationId,
+                ProductUom = 1
+            };
+
+            CreateItem<RepairLineOdooModel>(orderLine.ToOdooDictionaryModel());
         }
     }
 
     public void CommissionVehicleEquipment(string busId, string serialNo)
     {
-        var prefix = "COMM-" + busId.Replace("-BUS", string.Empty) + "-";
-        var commissionOrder = LoadCommissionVehicleOrdersForVehicle(busId).Where(x => x.Name.OrEmpty().StartsWith(prefix)).MaxBy(x => x.Id)!;
-        var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo));
-        var quant = LoadItems(OdooFilter<StockQuantOdooModel>.Create().EqualTo(x => x.LotId, lot.Id)).FirstOrDefault(x => x.Quantity > 0);
-
-        var orderLine = new MTCommissionVehicleOrderLine()
-        {
-            Name = serialNo,
-            RepairId = commissionOrder.Id,
-            CompanyId = commissionOrder.CompanyId,
-            ProductId = lot.ProductId,
-            LotId = lot.Id,
-            LocationId = quant?.LocationId ?? 0,
-            LocationDestId = commissionOrder.LocationId,
-            ProductUom = 1
-        };
-
-        CreateItem<RepairLineOdooModel>(orderLine.ToOdooDictionaryModel());
+        CommissionVehicleEquipment(busId, [serialNo]);
     }
 
     public MTCommissionVehicleOrder CreateNewCommissionVehicleOrder(string busId)
@@ -224,10 +225,15 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
         var rowOrders = LoadItems<RepairOrderOdooModel>(filter);
 
-        var prefix = "COMM-" + busId.Replace("-BUS", string.Empty) + "-";
+        var prefix = BuildCommissionIdPrefix(busId);
         var lastIndex = rowOrders.GetLastSerialNr(prefix.TrimEnd('-'));
         var nextIndex = lastIndex + 1;
         return prefix + nextIndex.ToString().PadLeft(4, '0');
+    }
+
+    private static string BuildCommissionIdPrefix(string busId)
+    {
+        return "COMM-" + busId.Replace("-BUS", string.Empty) + "-";
     }
 
     private ResPartnerOdooModel DoLoadContactForBusId(string busId)
