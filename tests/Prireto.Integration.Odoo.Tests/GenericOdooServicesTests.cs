@@ -1,8 +1,13 @@
 using PortaCapena.OdooJsonRpcClient.Models;
 using PortaCapena.OdooJsonRpcClient.Request;
+using Prireto.Integration.Odoo.Domain.Product;
+using Prireto.Integration.Odoo.Domain.Stock;
+using Prireto.Integration.Odoo.Domain.WorkFlow;
 using Prireto.Integration.Odoo.Exceptions;
 using Prireto.Integration.Odoo.Models.Contact;
+using Prireto.Integration.Odoo.Models.Product;
 using Prireto.Integration.Odoo.Models.Stock;
+using Prireto.Integration.Odoo.Models.WorkFlow;
 using Prireto.Integration.Odoo.Services;
 
 namespace Prireto.Integration.Odoo.Tests;
@@ -61,5 +66,27 @@ public class GenericOdooServicesTests(OdooServerFixture fixture) : OdooTestBase(
 
         Assert.Empty(await services.LoadItemsAsync<StockLocationOdooModel>(byName));
         Assert.Equal(id, services.LoadItem<StockLocationOdooModel>(archived).Id);
+    }
+
+    [Fact]
+    public void Domain_records_send_their_quantities_dates_and_bom_types()
+    {
+        GenericOdooServices services = CreateServices();
+        DateTime date = new DateTime(2024, 5, 1, 8, 30, 0);
+
+        long moveId = services.CreateItem(new MTStockMove { ProductUomQty = 4, Date = date }.ToOdooDictionaryModel());
+        long moveLineId = services.CreateItem(new MTStockMoveLine(new StockMoveLineOdooModel { ProductUomQty = 2, Date = date }).ToOdooDictionaryModel());
+        long repairId = services.CreateItem(new MTRepairOrder { ProductQty = 3 }.ToOdooDictionaryModel());
+        long repairLineId = services.CreateItem(new MTCommissionVehicleOrderLine { ProductUomQty = 5 }.ToOdooDictionaryModel());
+        long bomId = services.CreateItem(new MTBom { ProductQty = 6, Type = BomTypeMrpBomOdooEnum.Kit, Consumption = FlexibleConsumptionMrpBomOdooEnum.Blocked }.ToOdooDictionaryModel());
+
+        StockMoveOdooModel move = services.LoadItem<StockMoveOdooModel>(OdooFilter<StockMoveOdooModel>.Create().EqualTo(x => x.Id, moveId));
+        StockMoveLineOdooModel moveLine = services.LoadItem<StockMoveLineOdooModel>(OdooFilter<StockMoveLineOdooModel>.Create().EqualTo(x => x.Id, moveLineId));
+        MrpBomOdooModel bom = services.LoadItem<MrpBomOdooModel>(OdooFilter<MrpBomOdooModel>.Create().EqualTo(x => x.Id, bomId));
+        Assert.Equal((4d, date), (move.ProductUomQty, move.Date));
+        Assert.Equal((2d, date), (moveLine.ProductUomQty, moveLine.Date));
+        Assert.Equal(3d, services.LoadItem<RepairOrderOdooModel>(OdooFilter<RepairOrderOdooModel>.Create().EqualTo(x => x.Id, repairId)).ProductQty);
+        Assert.Equal(5d, services.LoadItem<RepairLineOdooModel>(OdooFilter<RepairLineOdooModel>.Create().EqualTo(x => x.Id, repairLineId)).ProductUomQty);
+        Assert.Equal((6d, BomTypeMrpBomOdooEnum.Kit, FlexibleConsumptionMrpBomOdooEnum.Blocked), (bom.ProductQty, bom.Type, bom.Consumption));
     }
 }

@@ -208,7 +208,7 @@ public class VehicleMaintenanceAndWorkFlowTests(OdooServerFixture fixture) : Odo
 
         Assert.Equal([prefix + "-0001", prefix + "-0002", prefix + "-0042"], new[] { first.Name, second.Name, third.Name });
         RepairOrderOdooModel stored = Generic.LoadItem<RepairOrderOdooModel>(OdooFilter<RepairOrderOdooModel>.Create().EqualTo(x => x.Id, second.Id));
-        Assert.Equal((second.Name, long.Parse(bus.Id), bus.OperatorId), (stored.Name, stored.PartnerId, stored.AddressId));
+        Assert.Equal((second.Name, long.Parse(bus.Id), bus.OperatorId, 1d), (stored.Name, stored.PartnerId, stored.AddressId, stored.ProductQty));
     }
 
     [Fact]

@@ -257,12 +257,15 @@ public class VehicleReadTests(OdooServerFixture fixture) : OdooTestBase(fixture)
     {
         Fleet fleet = CreateOperator();
         CreateBus(fleet, 1, "20240315", PatnerCategoryNorvazaResPartnerOdooEnum.Customer, ContactStatusNorvazaResPartnerOdooEnum.Maintenance);
+        CreateBus(fleet, 2, "20240315", null);
 
-        MTVehicle vehicle = Assert.Single(await CreateReadServices().LoadVehiclesByOperatorAsync(fleet.OperatorId));
+        IList<MTVehicle> vehicles = await CreateReadServices().LoadVehiclesByOperatorAsync(fleet.OperatorId);
 
+        MTVehicle vehicle = vehicles.Single(v => v.VehicleNo == 1);
         Assert.Equal(AssetTypeResPartnerOdooEnum.BUS, vehicle.AssetType);
         Assert.Equal(PatnerCategoryResPartnerOdooEnum.Customer, vehicle.Category);
         Assert.Equal(ContactStatusResPartnerOdooEnum.Maintenance, vehicle.ContactState);
+        Assert.Null(vehicles.Single(v => v.VehicleNo == 2).Category);
     }
 
     [Fact]

@@ -158,6 +158,9 @@ namespace Prireto.Integration.Odoo.Domain.Product
             if (!string.IsNullOrEmpty(Code))
                 oM.Add(x => x.Code, Code);
 
+            if (Consumption != default)
+                oM.Add(x => x.Consumption, Consumption);
+
             if (CreateUid.HasValue)
                 oM.Add(x => x.CreateUid, CreateUid);
 
@@ -166,6 +169,9 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
             if (PreviousBomId.HasValue)
                 oM.Add(x => x.PreviousBomId, PreviousBomId);
+
+            if (ProductQty > 0)
+                oM.Add(x => x.ProductQty, ProductQty);
 
             if (ProductTmplId > 0)
                 oM.Add(x => x.ProductTmplId, ProductTmplId);
@@ -181,6 +187,9 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
             if (StatusDetails.HasValue)
                 oM.Add(x => x.StatusDetails, StatusDetails);
+
+            if (Type != default)
+                oM.Add(x => x.Type, Type);
 
             if (Version.HasValue)
                 oM.Add(x => x.Version, Version);

@@ -109,6 +109,11 @@ public class MTStockMove
 			result.Add(x => x.CreateDate, CreateDate);
 		}
 
+		if (Date != default)
+		{
+			result.Add(x => x.Date, Date);
+		}
+
 		if (!string.IsNullOrEmpty(DisplayName))
 		{
 			result.Add(x => x.DisplayName, DisplayName);
@@ -202,6 +207,11 @@ public class MTStockMove
 		if (ProductUomCategoryId != null)
 		{
 			result.Add(x => x.ProductUomCategoryId, ProductUomCategoryId);
+		}
+
+		if (ProductUomQty > 0)
+		{
+			result.Add(x => x.ProductUomQty, ProductUomQty);
 		}
 
 		if (!string.IsNullOrEmpty(Reference))

@@ -98,6 +98,11 @@ public class MTStockMoveLine
 			result.Add(x => x.CreateDate, CreateDate);
 		}
 
+		if (Date != default)
+		{
+			result.Add(x => x.Date, Date);
+		}
+
 		if (!string.IsNullOrEmpty(DisplayName))
 		{
 			result.Add(x => x.DisplayName, DisplayName);
@@ -161,6 +166,11 @@ public class MTStockMoveLine
 		if (ProductUomId > 0)
 		{
 			result.Add(x => x.ProductUomId, ProductUomId);
+		}
+
+		if (ProductUomQty > 0)
+		{
+			result.Add(x => x.ProductUomQty, ProductUomQty);
 		}
 
 		if (!string.IsNullOrEmpty(Reference))

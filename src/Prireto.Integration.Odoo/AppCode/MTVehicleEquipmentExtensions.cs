@@ -8,7 +8,7 @@ public static class MTVehicleEquipmentExtensions
 {
     public static bool IsMonitor(this MTVehicleEquipment? thisItem)
     {
-        if (thisItem.ProductCategory.OrEmpty().Contains("On-Board Displays", StringComparison.InvariantCultureIgnoreCase))
+        if ((thisItem?.ProductCategory).OrEmpty().Contains("On-Board Displays", StringComparison.InvariantCultureIgnoreCase))
         {
             return true;
         }

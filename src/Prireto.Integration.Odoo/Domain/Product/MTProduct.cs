@@ -402,6 +402,10 @@ namespace Prireto.Integration.Odoo.Domain.Product
             {
                 result.Add(x => x.DescriptionSale, DescriptionSale);
             }
+            if (DetailedType != default)
+            {
+                result.Add(x => x.DetailedType, DetailedType);
+            }
             if (EcoCount.HasValue)
             {
                 result.Add(x => x.EcoCount, EcoCount);

@@ -142,7 +142,7 @@ public class MTVehicle
         LastUpdate = odooModel.LastUpdate;
         CategoryId = odooModel.CategoryId;
         OperatorId = odooModel.ParentId ?? 0;
-        VehicleStatus = odooModel.XContactState?.ToString().OrEmpty();
+        VehicleStatus = odooModel.XContactState.ToString().OrEmpty();
     }
 
     #endregion

@@ -211,6 +211,7 @@ public class MTVehicleEquipment
         this.IsOutdated = odooModel.IsOutdated;
         this.IsSubcontract = odooModel.IsSubcontract;
         this.LotId = odooModel.LotId;
+        this.SerialNo = odooModel.LotName;
         this.OnHand = odooModel.OnHand;
         this.OwnerId = odooModel.OwnerId;
         this.PackageId = odooModel.PackageId;

@@ -36,7 +36,7 @@ namespace Prireto.Integration.Odoo.Mappings.WorkFlow
                AddColumn("LastUpdate", "");
 
                // Additional property added to the domain model
-               AddAdditionalProperty("OrderLines","IList<MTCommissionVehicleOrder>", "new List<MTCommissionVehicleOrder>()");
+               AddAdditionalProperty("OrderLines","IList<MTCommissionVehicleOrderLine>", "new List<MTCommissionVehicleOrderLine>()");
 
                AddToStringColumn("Id");
                AddToStringColumn("Name");

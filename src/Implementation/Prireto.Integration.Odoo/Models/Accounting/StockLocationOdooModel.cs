@@ -1,5 +1,6 @@
 using Prireto.Common.Core.Converters;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using PortaCapena.OdooJsonRpcClient.Attributes;
 using PortaCapena.OdooJsonRpcClient.Converters;
 using PortaCapena.OdooJsonRpcClient.Models;
@@ -147,7 +148,7 @@ public class StockLocationOdooModel : IOdooModel, IOdooAtributtesModel
     /// Last Effective Inventory
     /// </summary>   
     [JsonProperty("last_inventory_date")]
-    [JsonConverter(typeof(DateTime?))]
+    [JsonConverter(typeof(IsoDateTimeConverter))]
     public DateTime? LastInventoryDate { get; set; }
 
     /// <summary>

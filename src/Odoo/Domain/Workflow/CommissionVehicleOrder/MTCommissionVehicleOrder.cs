@@ -137,7 +137,7 @@ public class MTCommissionVehicleOrder
     /// <summary>
     /// Lines associated with the repair commission vehicle order.
     /// </summary>
-    public IList<MTCommissionVehicleOrder> OrderLines { get; set; } = new List<MTCommissionVehicleOrder>();
+    public IList<MTCommissionVehicleOrderLine> OrderLines { get; set; } = new List<MTCommissionVehicleOrderLine>();
     
     /// <summary>
     /// Converts an Odoo repair order model into a business-friendly repair commission vehicle order entity.
@@ -254,6 +254,10 @@ public class MTCommissionVehicleOrder
         if (ProductId > 0)
         {
             dict.Add(x => x.ProductId!, ProductId);
+        }
+        if (ProductQty > 0)
+        {
+            dict.Add(x => x.ProductQty!, ProductQty);
         }
         if (ProductUom > 0)
         {

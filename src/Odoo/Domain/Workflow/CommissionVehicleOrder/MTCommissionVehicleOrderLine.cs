@@ -213,6 +213,10 @@ public class MTCommissionVehicleOrderLine
         {
             dict.Add(x => x.ProductUomCategoryId!, ProductUomCategoryId);
         }
+        if (ProductUomQty > 0)
+        {
+            dict.Add(x => x.ProductUomQty!, ProductUomQty);
+        }
         if (RepairId > 0)
         {
             dict.Add(x => x.RepairId!, RepairId);

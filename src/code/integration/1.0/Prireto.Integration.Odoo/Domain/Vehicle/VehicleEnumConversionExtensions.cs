@@ -33,6 +33,7 @@ namespace Prireto.Integration.Odoo.Domain.Vehicle
                 PatnerCategoryNorvazaResPartnerOdooEnum.Employee => PatnerCategoryResPartnerOdooEnum.Employee,
                 PatnerCategoryNorvazaResPartnerOdooEnum.User => PatnerCategoryResPartnerOdooEnum.User,
                 PatnerCategoryNorvazaResPartnerOdooEnum.General => PatnerCategoryResPartnerOdooEnum.General,
+                null => null,
                 _ => throw new ArgumentOutOfRangeException(nameof(category), category, null)
             };
         }

@@ -87,6 +87,7 @@ namespace Prireto.Integration.Odoo.Domain.WorkFlow
             if (PartnerInvoiceId != null) dictionary.Add(x => x.PartnerInvoiceId, PartnerInvoiceId);
             if (PricelistId != null) dictionary.Add(x => x.PricelistId, PricelistId);
             if (ProductId > 0) dictionary.Add(x => x.ProductId, ProductId);
+            if (ProductQty > 0) dictionary.Add(x => x.ProductQty, ProductQty);
             if (ProductUom > 0) dictionary.Add(x => x.ProductUom, ProductUom);
             if (ProductUomCategoryId != null) dictionary.Add(x => x.ProductUomCategoryId, ProductUomCategoryId);
             if (ScheduleDate != null) dictionary.Add(x => x.ScheduleDate, ScheduleDate);
