@@ -1,6 +1,7 @@
 using PortaCapena.OdooJsonRpcClient.Models;
 using Prireto.Integration.Odoo.Domain;
 using Prireto.Integration.Odoo.Domain.Project;
+using Prireto.Integration.Odoo.Exceptions;
 using Prireto.Integration.Odoo.Models.AnalyticAccount;
 using Prireto.Integration.Odoo.Models.Company;
 using Prireto.Integration.Odoo.Models.Contact;
@@ -79,6 +80,7 @@ public class ContactAndProjectTests(OdooServerFixture fixture) : OdooTestBase(fi
 
         Assert.Equal(renamed, services.Load().Single(p => p.Id == projectId).Name);
         Assert.Equal(projectId, services.LoadTasks().Single(t => t.Id == taskId).ProjectId);
+        Assert.Throws<OdooConfigurationException>(() => services.Update(0, OdooDictionaryModel.Create(() => new ProjectProjectOdooModel { Name = renamed })));
     }
 
     [Fact]

@@ -114,13 +114,17 @@ public class ProductServicesTests(OdooServerFixture fixture) : OdooTestBase(fixt
         {
             generic.CreateItem(OdooDictionaryModel.Create(() => new MrpBomOdooModel { ProductId = archived.Id, Version = version, Active = false }));
         }
+        MTProduct unversioned = CreateProduct(services, Unique("P"));
+        generic.CreateItem(OdooDictionaryModel.Create(() => new MrpBomOdooModel { ProductId = unversioned.Id, Active = false }));
         MTProduct active = CreateProduct(services, Unique("P"));
         long activeBomId = generic.CreateItem(OdooDictionaryModel.Create(() => new MrpBomOdooModel { ProductId = active.Id, Version = 105 }));
 
         services.AddProductProperties(archived.DefaultCode, [new MTProperty { PropertyName = Unique("Key"), Value = "1" }]);
         services.AddProductProperties(active.DefaultCode, [new MTProperty { PropertyName = Unique("Key"), Value = "2" }]);
+        services.AddProductProperties(unversioned.DefaultCode, [new MTProperty { PropertyName = Unique("Key"), Value = "3" }]);
 
         Assert.Equal(104, Assert.Single(LoadBoms(archived.Id, true)).Version);
+        Assert.Equal(100, Assert.Single(LoadBoms(unversioned.Id, true)).Version);
         Assert.Equal(activeBomId, Assert.Single(LoadBoms(active.Id, true)).Id);
         ProductPropertyBagOdooModel bag = Assert.Single(generic.LoadItems<ProductPropertyBagOdooModel>(OdooFilter<ProductPropertyBagOdooModel>.Create().EqualTo(x => x.ProductId, active.Id)));
         Assert.Equal((activeBomId, 105), (bag.BomId, bag.BomVersion));
@@ -159,6 +163,8 @@ public class ProductServicesTests(OdooServerFixture fixture) : OdooTestBase(fixt
         MTProperty loaded = Assert.Single(services.LoadLotPropertyInfo(lot.Id));
         Assert.Equal((key, "ok", "_"), (loaded.PropertyName, loaded.Value, loaded.Tag));
         Assert.Equal("ok", Assert.Single(await services.LoadLotPropertyInfoAsync(lot.Id)).Value);
+        services.AddPropertiesToManufacturedProduct(Unique("NONE"), [new MTProperty { PropertyName = key, Value = "lost" }]);
+        Assert.Empty(services.LoadLotPropertyInfo(0));
     }
 
     [Fact]

@@ -150,12 +150,12 @@ public class ModelWriteServices : OdooServicesBase, IModelWriteServices
         stringBuilder.AppendLine("          }                                       ");
         stringBuilder.AppendLine("          else                                    ");
         stringBuilder.AppendLine("          {                                       ");
-        stringBuilder.AppendLine("            _logger.Error( \"Failed loading [" + className + "] with reason : {errorReason}\",  queryResult.Message ); ");
         stringBuilder.AppendLine("            bDone = true;                         ");
         stringBuilder.AppendLine("          }                                       ");
         stringBuilder.AppendLine("        }                                         ");
         stringBuilder.AppendLine("        else                                      ");
         stringBuilder.AppendLine("        {                                         ");
+        stringBuilder.AppendLine("          _logger.Error( \"Failed loading [" + className + "] with reason : {errorReason}\",  queryResult.Message ); ");
         stringBuilder.AppendLine("          bDone = true;                           ");
         stringBuilder.AppendLine("        }                                         ");
         stringBuilder.AppendLine();

@@ -227,6 +227,10 @@ namespace Prireto.Integration.Odoo.Services
                 .Query()
                 .Where(x => x.Image1920, OdooOperator.EqualsTo, null)
                 .ToListAsync();
+            if (!odooResult.Succeed)
+            {
+                throw new OdooConfigurationException("Odoo Server Error: [" + odooResult.Error.Data.Message + "]");
+            }
             var ccc = odooResult.Value;
             return ccc;
         }
@@ -253,6 +257,8 @@ namespace Prireto.Integration.Odoo.Services
         public void AddPropertiesToManufacturedProduct(string serialNo, IList<MTProperty> properties)
         {
             var manuFacProduct = DoLoadManufacturedProduct(serialNo);
+            if (manuFacProduct == null)
+                return;
 
             _propertyServices.UpdatePropertiesWithPropertyKeys(properties);
 
@@ -347,7 +353,7 @@ namespace Prireto.Integration.Odoo.Services
                .Create().EqualTo(x => x.Name, serialNo);
             StockProductionLotOdooModel? odooProduct = this.LoadItem<StockProductionLotOdooModel>(filter);
             odooProduct ??= null;
-            return new MTManufacturedProduct(odooProduct);
+            return odooProduct == null ? null : new MTManufacturedProduct(odooProduct);
         }
 
         private void DoAddPropertyToProduct(MTProduct product, MTBom productBom, MTProperty property)
@@ -381,7 +387,7 @@ namespace Prireto.Integration.Odoo.Services
             var inActiveBoms = DoLoadInActiveBomsByProductId(odooProduct.Id);
             if (inActiveBoms.Count > 0)
             {
-                initialVersion = inActiveBoms.Where(x => x.Version != null).Max(x => x.Version!.Value) + 1;
+                initialVersion = inActiveBoms.Where(x => x.Version != null).Max(x => x.Version) + 1 ?? initialVersion;
             }
             var bomCreated = DoCreateInitialBomForProduct(odooProduct, initialVersion);
             if (bomCreated == null)

@@ -93,7 +93,8 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public MTVehicle? CommissionBus(string operatorKey, int busNo)
     {
-        return CommissionBus(LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.XResCompanyCode, operatorKey)).ResPartnerId.GetValueOrDefault(), busNo);
+        NorvazaResPartnerOdooModel? vehicleOperator = LoadItem(OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.XResCompanyCode, operatorKey));
+        return vehicleOperator == null ? null : CommissionBus(vehicleOperator.ResPartnerId.GetValueOrDefault(), busNo);
     }
 
     public MTVehicle CommissionBus(long operatorId, int busNo)
@@ -315,7 +316,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public MTVehicle AddEquipment(string busId, string serialNo)
     {
-        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo)!;
+        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo) ?? throw new OdooConfigurationException("Could not find the serial no " + serialNo);
         StockLocationOdooModel location  = DoLoadLocationByName(VehicleIdBuilder.BuildLocationKeyFromBusId(busId))!;
         CreateItem(OdooDictionaryModel.Create(() => new StockQuantOdooModel { LocationId = location.Id, ProductId = equipment.ProductId, LotId = equipment.LotId, CompanyId = equipment.CompanyId, Quantity = 1 }));
 
@@ -326,7 +327,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public async Task<MTVehicle> AddEquipmentAsync(string busId, string serialNo)
     {
-        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo)!;
+        MTVehicleEquipment     equipment = DoLoadEquipmentBySerialNo(serialNo) ?? throw new OdooConfigurationException("Could not find the serial no " + serialNo);
         StockLocationOdooModel location  = (await DoLoadLocationByNameAsync(VehicleIdBuilder.BuildLocationKeyFromBusId(busId)))!;
         await CreateItemAsync(OdooDictionaryModel.Create(() => new StockQuantOdooModel { LocationId = location.Id, ProductId = equipment.ProductId, LotId = equipment.LotId, CompanyId = equipment.CompanyId, Quantity = 1 }));
 
@@ -660,12 +661,13 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
     private string DoLoadOperatorKey(long operatorId)
     {
         OdooFilter<NorvazaResPartnerOdooModel> filter = OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId);
-        return LoadItem(filter).XResCompanyCode!;
+        NorvazaResPartnerOdooModel vehicleOperator = LoadItem(filter) ?? throw new OdooConfigurationException("Could not find the operator " + operatorId);
+        return vehicleOperator.XResCompanyCode!;
     }
     private async Task<string> DoLoadOperatorKeyAsync(long operatorId)
     {
         OdooFilter<NorvazaResPartnerOdooModel> filter = OdooFilter<NorvazaResPartnerOdooModel>.Create().EqualTo(x => x.ResPartnerId, operatorId);
-        NorvazaResPartnerOdooModel vehicleOperator = await LoadItemAsync(filter);
+        NorvazaResPartnerOdooModel vehicleOperator = await LoadItemAsync(filter) ?? throw new OdooConfigurationException("Could not find the operator " + operatorId);
         return vehicleOperator.XResCompanyCode!;
     }
 

@@ -3,6 +3,7 @@ using Prireto.Common.Core.Extensions;
 using Prireto.Integration.Odoo.Domain.Product;
 using Prireto.Integration.Odoo.Domain.Stock;
 using Prireto.Integration.Odoo.Domain.WorkFlow;
+using Prireto.Integration.Odoo.Exceptions;
 using Prireto.Integration.Odoo.Extensions;
 using Prireto.Integration.Odoo.Interfaces;
 using Prireto.Integration.Odoo.Models.Contact;
@@ -136,7 +137,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
     public void CommissionVehicle(string busId, string parentId)
     {
-        var busContact = DoLoadContactForBusId(busId);
+        var busContact = DoLoadContactForBusId(busId) ?? throw new OdooConfigurationException("Could not find the vehicle " + busId);
         UpdateItem(busContact.Id, OdooDictionaryModel.Create(() => new ResPartnerOdooModel { ParentId = parentId.ToLong(), XContactState = ContactStatusResPartnerOdooEnum.Commissioned }));
     }
 
@@ -147,7 +148,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
         foreach (var serialNo in serialNos)
         {
-            var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo));
+            var lot = LoadItem(OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.Name, serialNo)) ?? throw new OdooConfigurationException("Could not find the serial no " + serialNo);
             var quant = LoadItems(OdooFilter<StockQuantOdooModel>.Create().EqualTo(x => x.LotId, lot.Id)).FirstOrDefault(x => x.Quantity > 0);
 
             var orderLine = new MTCommissionVehicleOrderLine()

@@ -1,4 +1,5 @@
 using Prireto.Common.Abstractions.Caching;
+using Prireto.Integration.Odoo.Exceptions;
 using Prireto.Integration.Odoo.Interfaces;
 using Prireto.Integration.Odoo.Models.Project;
 using Microsoft.Extensions.Logging;
@@ -40,6 +41,11 @@ public class ProjectServices : OdooServicesBase, IProjectServices
          var res = await repository.UpdateAsync(model, projectId, null);
          return res;
       }).ConfigureAwait(false).GetAwaiter().GetResult();
+
+      if (!resultProjects.Succeed)
+      {
+         throw new OdooConfigurationException("Odoo Server Error: [" + resultProjects.Error.Data.Message + "]");
+      }
 
       _logger.LogDebug("Updated project {projectid}", projectId);
    }
