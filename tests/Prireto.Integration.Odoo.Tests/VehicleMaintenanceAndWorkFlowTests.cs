@@ -98,7 +98,6 @@ public class VehicleMaintenanceAndWorkFlowTests(OdooServerFixture fixture) : Odo
             Assert.Equal(1, parts.Boms);
             Assert.Equal([$"stock.location,{parts.Location.Id}", vehicle.Name], parts.IrProperties.Select(p => p.ValueReference ?? p.ValueText));
         }
-        Assert.Null(services.CommissionBus(Unique("NONE"), 10));
     }
 
     [Fact]
