@@ -7,5 +7,5 @@ namespace Prireto.Integration.Odoo.Models.Product;
 [JsonConverter(typeof(StringEnumConverter))]
 public enum StatusDetailsMrpBomOdooEnum
 {
-    // The keys of the custom field status_details are not known from the code.
+    // status_details is a custom selection field; none of its keys are mapped.
 }
