@@ -139,71 +139,71 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
         public OdooDictionaryModel<MrpBomOdooModel> ToOdooDictionaryModel()
         {
-            var oM = OdooDictionaryModel.Create(() => new MrpBomOdooModel { WriteDate = DateTime.Now });
+            var result = OdooDictionaryModel.Create(() => new MrpBomOdooModel { WriteDate = DateTime.Now });
             if (Id > 0)
-                oM.Add(x => x.Id, Id);
+                result.Add(x => x.Id, Id);
 
             if (!string.IsNullOrEmpty(DisplayName))
-                oM.Add(x => x.DisplayName, DisplayName);
+                result.Add(x => x.DisplayName, DisplayName);
 
             if (CompanyId.HasValue)
-                oM.Add(x => x.CompanyId, CompanyId);
+                result.Add(x => x.CompanyId, CompanyId);
 
             if (ProductId.HasValue)
-                oM.Add(x => x.ProductId, ProductId);
+                result.Add(x => x.ProductId, ProductId);
 
             if (Active.HasValue)
-                oM.Add(x => x.Active, Active);
+                result.Add(x => x.Active, Active);
 
             if (!string.IsNullOrEmpty(Code))
-                oM.Add(x => x.Code, Code);
+                result.Add(x => x.Code, Code);
 
             if (Consumption != default)
-                oM.Add(x => x.Consumption, Consumption);
+                result.Add(x => x.Consumption, Consumption);
 
             if (CreateUid.HasValue)
-                oM.Add(x => x.CreateUid, CreateUid);
+                result.Add(x => x.CreateUid, CreateUid);
 
             if (EcoCount.HasValue)
-                oM.Add(x => x.EcoCount, EcoCount);
+                result.Add(x => x.EcoCount, EcoCount);
 
             if (PreviousBomId.HasValue)
-                oM.Add(x => x.PreviousBomId, PreviousBomId);
+                result.Add(x => x.PreviousBomId, PreviousBomId);
 
             if (ProductQty > 0)
-                oM.Add(x => x.ProductQty, ProductQty);
+                result.Add(x => x.ProductQty, ProductQty);
 
             if (ProductTmplId > 0)
-                oM.Add(x => x.ProductTmplId, ProductTmplId);
+                result.Add(x => x.ProductTmplId, ProductTmplId);
 
             if (ProductUomCategoryId.HasValue)
-                oM.Add(x => x.ProductUomCategoryId, ProductUomCategoryId);
+                result.Add(x => x.ProductUomCategoryId, ProductUomCategoryId);
 
             if (ProductUomId > 0)
-                oM.Add(x => x.ProductUomId, ProductUomId);
+                result.Add(x => x.ProductUomId, ProductUomId);
 
             if (Sequence.HasValue)
-                oM.Add(x => x.Sequence, Sequence);
+                result.Add(x => x.Sequence, Sequence);
 
             if (StatusDetails.HasValue)
-                oM.Add(x => x.StatusDetails, StatusDetails);
+                result.Add(x => x.StatusDetails, StatusDetails);
 
             if (Type != default)
-                oM.Add(x => x.Type, Type);
+                result.Add(x => x.Type, Type);
 
             if (Version.HasValue)
-                oM.Add(x => x.Version, Version);
+                result.Add(x => x.Version, Version);
 
             if (WriteUid.HasValue)
-                oM.Add(x => x.WriteUid, WriteUid);
+                result.Add(x => x.WriteUid, WriteUid);
 
             if (CreateDate.HasValue)
-                oM.Add(x => x.CreateDate, CreateDate);
+                result.Add(x => x.CreateDate, CreateDate);
 
             if (LastUpdate.HasValue)
-                oM.Add(x => x.LastUpdate, LastUpdate);
+                result.Add(x => x.LastUpdate, LastUpdate);
 
-            return oM;
+            return result;
         }
 
         public MrpBomOdooModel ToOdooModel()

@@ -70,43 +70,43 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
         public OdooDictionaryModel<StockProductionLotOdooModel> ToOdooDictionaryModel()
         {
-            var oM = OdooDictionaryModel.Create(() => new StockProductionLotOdooModel { WriteDate = DateTime.Now });
+            var result = OdooDictionaryModel.Create(() => new StockProductionLotOdooModel { WriteDate = DateTime.Now });
 
             if (CompanyId > 0)
-                oM.Add(x => x.CompanyId, CompanyId);
+                result.Add(x => x.CompanyId, CompanyId);
 
             if (CreateDate.HasValue)
-                oM.Add(x => x.CreateDate, CreateDate);
+                result.Add(x => x.CreateDate, CreateDate);
 
             if (Id > 0)
-                oM.Add(x => x.Id, Id);
+                result.Add(x => x.Id, Id);
 
             if(!string.IsNullOrEmpty(Name)) 
-                oM.Add(x => x.Name, Name);
+                result.Add(x => x.Name, Name);
 
             if (ProductId > 0)
-                oM.Add(x => x.ProductId, ProductId);
+                result.Add(x => x.ProductId, ProductId);
 
             if (ProductUomId.HasValue)
-                oM.Add(x => x.ProductUomId, ProductUomId);
+                result.Add(x => x.ProductUomId, ProductUomId);
 
             if(!string.IsNullOrEmpty(Ref))
-                oM.Add(x => x.Ref, Ref);
+                result.Add(x => x.Ref, Ref);
 
-            return oM;
+            return result;
         }
         public StockProductionLotOdooModel ToOdooModel()
         {
-            var oM = new StockProductionLotOdooModel();
-            oM.CompanyId = CompanyId;
-            oM.CreateDate = CreateDate;
-            oM.Id = Id;
-            oM.Name = Name;
-            oM.ProductId = ProductId;
-            oM.ProductUomId = ProductUomId;
-            oM.Ref = Ref;
-            oM.WriteDate = WriteDate;
-            return oM;
+            var result = new StockProductionLotOdooModel();
+            result.CompanyId = CompanyId;
+            result.CreateDate = CreateDate;
+            result.Id = Id;
+            result.Name = Name;
+            result.ProductId = ProductId;
+            result.ProductUomId = ProductUomId;
+            result.Ref = Ref;
+            result.WriteDate = WriteDate;
+            return result;
         }
     }
 }

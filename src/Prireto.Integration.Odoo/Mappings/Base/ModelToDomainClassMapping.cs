@@ -34,14 +34,14 @@ public class ModelToDomainClassMapping
     {
         if (string.IsNullOrEmpty(targetColumnName)) { targetColumnName = name; }
 
-        bool result = ColumnMappings.Any(item => string.Compare(item.ColumnName, name, StringComparison.InvariantCultureIgnoreCase) == 0);
-        if (result)
+        bool exists = ColumnMappings.Any(item => string.Compare(item.ColumnName, name, StringComparison.InvariantCultureIgnoreCase) == 0);
+        if (exists)
         {
             throw new ArgumentException($"ColumnName collection on class [{TargetClassName}] already contains an element with key [{name}]) ");
         }
 
-        result = ColumnMappings.Any(item => string.Compare(item.TargetColumnName, targetColumnName, StringComparison.InvariantCultureIgnoreCase) == 0);
-        if (result)
+        exists = ColumnMappings.Any(item => string.Compare(item.TargetColumnName, targetColumnName, StringComparison.InvariantCultureIgnoreCase) == 0);
+        if (exists)
         {
             throw new ArgumentException($"ColumnName collection on class [{TargetClassName}] already contains an element with TargetColumnName [{targetColumnName}]) ");
         }
@@ -51,8 +51,8 @@ public class ModelToDomainClassMapping
 
     public void AddAdditionalProperty(string name, string columnType = "string", string initializer = "")
     {
-        bool result = AdditionalProperties.Any(item => string.Compare(item.Name, name, StringComparison.InvariantCultureIgnoreCase) == 0);
-        if (result)
+        bool exists = AdditionalProperties.Any(item => string.Compare(item.Name, name, StringComparison.InvariantCultureIgnoreCase) == 0);
+        if (exists)
         {
             throw new ArgumentException($"AdditionalProperties collection on class [{TargetClassName}] already contains an element with key [{name}]) ");
         }
@@ -62,28 +62,28 @@ public class ModelToDomainClassMapping
 
     public void AddToStringColumn(string name)
     {
-        bool result = ToStringColumns.Any(item => string.Compare(item, name, StringComparison.InvariantCultureIgnoreCase) == 0);
-        if (result)
+        bool exists = ToStringColumns.Any(item => string.Compare(item, name, StringComparison.InvariantCultureIgnoreCase) == 0);
+        if (exists)
         {
             throw new ArgumentException($"ToStringColumns collection on class [{TargetClassName}] already contains an element with key [{name}]) ");
         }
 
-        string val = string.Empty;
+        string columnName = string.Empty;
 
         ModelColumnMapping map = ColumnMappings.FirstOrDefault(item => string.Compare(item.TargetColumnName, name, StringComparison.InvariantCultureIgnoreCase) == 0);
-        if (map != null) { val = map.TargetColumnName; }
+        if (map != null) { columnName = map.TargetColumnName; }
 
-        if (string.IsNullOrEmpty(val))
+        if (string.IsNullOrEmpty(columnName))
         {
             DomainClassColumn col = AdditionalProperties.FirstOrDefault(item => string.Compare(item.Name, name, StringComparison.InvariantCultureIgnoreCase) == 0);
-            if (col != null) { val = col.Name; }
+            if (col != null) { columnName = col.Name; }
         }
 
-        if (string.IsNullOrEmpty(val))
+        if (string.IsNullOrEmpty(columnName))
         {
             throw new ArgumentException($"ToStringColumns and AdditionalColumns on class [{TargetClassName}] do not contain an element with key [{name}]) ");
         }
 
-        ToStringColumns.Add(val);
+        ToStringColumns.Add(columnName);
     }
 }
