@@ -13,7 +13,7 @@ namespace Prireto.Integration.Odoo.Domain.WorkFlow;
 /// 
 /// <para><b>Terminology Separation:</b></para>
 /// <para>This entity uses business-friendly naming and structure,
-/// while <see cref="RepairOrderOdooModel"/> contains the raw Odoo field IDs (via <see cref="OdooModelFieldNameAttribute"/>),
+/// while <see cref="RepairOrderOdooModel"/> contains the raw Odoo field IDs (via <see cref="Newtonsoft.Json.JsonPropertyAttribute"/>),
 /// allowing downstream systems (like view hosts or API endpoints) to interact with clean, intuitive data structures.</para>
 /// </summary>
 public class MTCommissionVehicleOrder
