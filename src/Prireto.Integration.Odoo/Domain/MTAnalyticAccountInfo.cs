@@ -56,7 +56,7 @@ public class MTAnalyticAccountInfo
 
     private MTFlatAnalyticAccountInfo CreateFlatRecord()
     {
-        var record = new MTFlatAnalyticAccountInfo()
+        return new MTFlatAnalyticAccountInfo()
         {
             AnalyticAccountId = AnalyticAccountId,
             AnalyticAccountName = AnalyticAccountName.OrEmpty(),
@@ -65,7 +65,5 @@ public class MTAnalyticAccountInfo
             ProjectCount = OdooProjects.Count,
             AnalyticLineCount = AnalyticLines.Count
         };
-
-        return record;
     }
 }

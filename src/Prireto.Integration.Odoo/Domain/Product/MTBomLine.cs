@@ -114,7 +114,7 @@ namespace Prireto.Integration.Odoo.Domain.Product
 
         public MrpBomLineOdooModel ToOdooModel()
         {
-            var o = new MrpBomLineOdooModel
+            return new MrpBomLineOdooModel
             {
                 BomId = BomId,
                 ChildBomId = ChildBomId,
@@ -135,8 +135,6 @@ namespace Prireto.Integration.Odoo.Domain.Product
                 XStudioReferenceDesignators = XStudioReferenceDesignators,
                 XStudioVersion = XStudioVersion,
             };
-
-            return o;
         }
     }
 }

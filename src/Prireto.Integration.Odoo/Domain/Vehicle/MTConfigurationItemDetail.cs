@@ -38,7 +38,7 @@ namespace Prireto.Integration.Odoo.Domain.Vehicle
         // Methods
         public LotPropertyBagOdooModel ToOdooModel()
         {
-            var odooModel = new LotPropertyBagOdooModel()
+            return new LotPropertyBagOdooModel()
             {
                 CreateDate = CreateDate,
                 CreateUid = CreateUid,
@@ -50,7 +50,6 @@ namespace Prireto.Integration.Odoo.Domain.Vehicle
                 WriteDate = WriteDate,
                 WriteUid = WriteUid
             };
-            return odooModel;
         }
     }
 }

@@ -200,14 +200,14 @@ public class MTVehicleEquipment
     /// <param name="odooModel">The odoo model.</param>
     public MTVehicleEquipment(StockQuantOdooModel odooModel)
     {
-        this.Id = odooModel.Id!;
+        this.Id = odooModel.Id;
         this.DisplayName = odooModel.DisplayName.OrEmpty();
         this.CompanyId = odooModel.CompanyId;
-        this.ProductId = odooModel.ProductId!;
-        this.LocationId = odooModel.LocationId!;
+        this.ProductId = odooModel.ProductId;
+        this.LocationId = odooModel.LocationId;
         this.AvailableQuantity = odooModel.AvailableQuantity;
         this.CreateUid = odooModel.CreateUid;
-        this.InDate = odooModel.InDate!;
+        this.InDate = odooModel.InDate;
         this.IsOutdated = odooModel.IsOutdated;
         this.IsSubcontract = odooModel.IsSubcontract;
         this.LotId = odooModel.LotId;

@@ -42,7 +42,7 @@ public class MTVehicleType
     /// <param name="odooModel">The odoo model.</param>
     public MTVehicleType(VehicleTypeOdooModel odooModel)
     {
-        this.Id = odooModel.Id!;
+        this.Id = odooModel.Id;
         this.Name = odooModel.Name.OrEmpty();
         this.Description = odooModel.Description.OrEmpty();
     }

@@ -97,7 +97,7 @@ namespace Prireto.Integration.Odoo.Domain.WorkFlow
         }
         public RepairOrderOdooModel ToOdooModel()
         {
-            var odooModel = new RepairOrderOdooModel()
+            return new RepairOrderOdooModel()
             {
                 CompanyId = CompanyId,
                 CreateDate = CreateDate,
@@ -122,7 +122,6 @@ namespace Prireto.Integration.Odoo.Domain.WorkFlow
                 TicketId = TicketId,
                 WriteDate = WriteDate,
             };
-            return odooModel;
         }
     }
 }
