@@ -19,7 +19,7 @@ public interface IBillOfMaterialsServices
     IList<MrpBomLineOdooModel> LoadBomLinesByBomId(long bomId);
     IList<MrpBomLineOdooModel> CopyBomLinesToBom(long bomId, IList<MrpBomLineOdooModel> bomLines);
     void DeleteBomLines(IList<MrpBomLineOdooModel> bomLines);
-    void DeleteProductBoms(long bomId);
+    void DeleteProductBoms(long productId);
     void DeleteBomById(long bomId);
     void EraseBomCompanyId(long bomId);
     bool? UpdateBomStageByBomId(long bomId,long stageId);

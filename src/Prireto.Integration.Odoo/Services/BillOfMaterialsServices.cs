@@ -46,11 +46,11 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
     {
         var boms = new List<MrpBomOdooModel>();
 
-        var filterActive = OdooFilter<MrpBomOdooModel>.Create()
+        var filterArchived = OdooFilter<MrpBomOdooModel>.Create()
             .And()
             .EqualTo(x => x.ProductId, productId)
             .EqualTo(x => x.Active, false);
-        var bomsActive = LoadItems(filterActive);
+        var bomsArchived = LoadItems(filterArchived);
 
         var filter = OdooFilter<MrpBomOdooModel>.Create()
             .EqualTo(x => x.ProductId, productId);
@@ -60,7 +60,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
             throw new OdooConfigurationException($"Multiple Active Boms exist for Product (id={productId}]");
         }
 
-        boms.Add(bomsActive);
+        boms.Add(bomsArchived);
         boms.Add(items);
         return boms;
     }
@@ -69,11 +69,11 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
     {
         var boms = new List<MrpBomOdooModel>();
         
-        var filterActive = OdooFilter<MrpBomOdooModel>.Create()
+        var filterArchived = OdooFilter<MrpBomOdooModel>.Create()
             .And()
             .EqualTo(x => x.ProductTmplId, productTmplId)
             .EqualTo(x => x.Active, false);
-        var bomsActive = LoadItems(filterActive);
+        var bomsArchived = LoadItems(filterArchived);
         
         var filter = OdooFilter<MrpBomOdooModel>.Create()
             .EqualTo(x => x.ProductTmplId, productTmplId);
@@ -83,7 +83,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
             throw new OdooConfigurationException($"Multiple Active Boms exist for Product (id={productTmplId}]");
         }
 
-        boms.Add(bomsActive);
+        boms.Add(bomsArchived);
         boms.Add(items);
         return boms;
     }
@@ -191,9 +191,9 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
         var filter = OdooFilter<MrpBomLineOdooModel>.Create()
             .EqualTo(x => x.BomId, bomId);
 
-        var bom = LoadItems(filter);
+        var bomLines = LoadItems(filter);
 
-        return bom ?? null;
+        return bomLines;
     }
 
     public IList<MrpBomLineOdooModel> CopyBomLinesToBom(long bomId, IList<MrpBomLineOdooModel> bomLines)
@@ -203,8 +203,7 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
             DoCopyBomLineToBom(bomId, bomLine);
         }
 
-        var copiedBomLine = LoadBomLinesByBomId(bomId);
-        return copiedBomLine;
+        return LoadBomLinesByBomId(bomId);
     }
 
     public void DeleteBomLines(IList<MrpBomLineOdooModel> bomLines)
@@ -217,10 +216,10 @@ public class BillOfMaterialsServices : OdooServicesBase, IBillOfMaterialsService
     
     public void DeleteProductBoms(long productId)
     {
-        var bomLines = LoadAllBomsForProductId(productId);
-        foreach (var bomLine in bomLines)
+        var boms = LoadAllBomsForProductId(productId);
+        foreach (var bom in boms)
         {
-            DeleteItem<MrpBomOdooModel>(bomLine.Id);
+            DeleteItem<MrpBomOdooModel>(bom.Id);
         }
     }
     

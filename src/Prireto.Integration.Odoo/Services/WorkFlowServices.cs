@@ -43,10 +43,10 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
     {
         var result = new List<MTRepairOrder>();
 
-        var busPartner = OdooFilter<ResPartnerOdooModel>.Create()
+        var busFilter = OdooFilter<ResPartnerOdooModel>.Create()
             .EqualTo(x => x.Name, busId);
 
-        var bus = LoadItem<ResPartnerOdooModel>(busPartner);
+        var bus = LoadItem<ResPartnerOdooModel>(busFilter);
 
         if (bus == null)
         {
@@ -107,10 +107,10 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
     {
         var result = new List<MTStockMove>();
 
-        var rowrders = LoadRepairOrdersForVehicle(busId);
+        var repairOrders = LoadRepairOrdersForVehicle(busId);
         var repairOrdersModels = new List<MTRepairOrder>();
 
-        foreach (var repairOrder in rowrders)
+        foreach (var repairOrder in repairOrders)
         {
             var filter = OdooFilter<RepairOrderOdooModel>.Create()
                 .EqualTo(x => x.Name, repairOrder.Name);
@@ -217,17 +217,17 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
             .ToList();
     }
 
-    #region Private Portal - Methods
+    #region Private Methods
 
     private string CreateNewCommissionId(string busId, long productId)
     {
         var filter = OdooFilter<RepairOrderOdooModel>.Create()
             .EqualTo(x => x.ProductId, productId);
 
-        var rowOrders = LoadItems<RepairOrderOdooModel>(filter);
+        var repairOrders = LoadItems<RepairOrderOdooModel>(filter);
 
         var prefix = BuildCommissionIdPrefix(busId);
-        var lastIndex = rowOrders.GetLastSerialNr(prefix.TrimEnd('-'));
+        var lastIndex = repairOrders.GetLastSerialNr(prefix.TrimEnd('-'));
         var nextIndex = lastIndex + 1;
         return prefix + nextIndex.ToString().PadLeft(4, '0');
     }
@@ -239,12 +239,12 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
     private ResPartnerOdooModel DoLoadContactForBusId(string busId)
     {
-        var busPartner = OdooFilter<ResPartnerOdooModel>.Create()
+        var busFilter = OdooFilter<ResPartnerOdooModel>.Create()
             .EqualTo(x => x.Name, busId);
 
-        var bus = LoadItem<ResPartnerOdooModel>(busPartner);
+        var bus = LoadItem<ResPartnerOdooModel>(busFilter);
 
-        return bus ?? null;
+        return bus;
     }
 
     private StockLocationOdooModel DoLoadLocationForBusId(string busId)
@@ -256,7 +256,7 @@ public class WorkFlowServices : OdooServicesBase, IWorkFlowServices
 
         var location = this.LoadItem<StockLocationOdooModel>(filter);
 
-        return location ?? null;
+        return location;
     }
 
     private MTProduct DoLoadProductForBusId(string busId)
