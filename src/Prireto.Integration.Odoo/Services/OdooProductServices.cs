@@ -106,20 +106,20 @@ namespace Prireto.Integration.Odoo.Services
             return new MTProduct(odooProduct);
         }
 
-        private MTProduct? DoLoadProductByNameFromOdoo(string productKey)
+        private MTProduct? DoLoadProductByNameFromOdoo(string name)
         {
             OdooFilter<ProductProductOdooModel> filter = OdooFilter<ProductProductOdooModel>
-                .Create().EqualTo(x => x.Name, productKey);
+                .Create().EqualTo(x => x.Name, name);
             var odooProduct = LoadItem<ProductProductOdooModel>(filter);
             if (odooProduct == null)
                 return null;
 
             return new MTProduct(odooProduct);
         }
-        private async Task<MTProduct?> DoLoadProductByNameFromOdooAsync(string productKey)
+        private async Task<MTProduct?> DoLoadProductByNameFromOdooAsync(string name)
         {
             OdooFilter<ProductProductOdooModel> filter = OdooFilter<ProductProductOdooModel>
-                .Create().EqualTo(x => x.Name, productKey);
+                .Create().EqualTo(x => x.Name, name);
             var odooProduct = await LoadItemAsync<ProductProductOdooModel>(filter);
             if (odooProduct == null)
                 return null;
@@ -158,8 +158,8 @@ namespace Prireto.Integration.Odoo.Services
             }
             // now figure out the next serial number for this product...
             var filter = OdooFilter<StockProductionLotOdooModel>.Create().EqualTo(x => x.ProductId, productId);
-            var products = LoadItems<StockProductionLotOdooModel>(filter);
-            var lastSerialNr = products.GetLastSerialNr(productNo);
+            var lots = LoadItems<StockProductionLotOdooModel>(filter);
+            var lastSerialNr = lots.GetLastSerialNr(productNo);
             var nextSerialNo = lastSerialNr + 1;
             MTManufacturedProduct manProduct = new MTManufacturedProduct()
             {
@@ -173,15 +173,15 @@ namespace Prireto.Integration.Odoo.Services
             };
             // ok, i think we have everything we need to create an manufactured product
             var manProductDictionary = manProduct.ToOdooDictionaryModel();
-            var idx = this.CreateItem<StockProductionLotOdooModel>(manProductDictionary);
+            var lotId = this.CreateItem<StockProductionLotOdooModel>(manProductDictionary);
             // if we succeeded in creating the product, the ID returned is not 0
-            if(idx == 0)
+            if(lotId == 0)
             {
                 return null;
             }
             // now try to reload the object from Odoo so we have a full blown ERP manufactured product.
             OdooFilter<StockProductionLotOdooModel> odooFilter = OdooFilter<StockProductionLotOdooModel>
-                .Create().EqualTo(x => x.Id, idx);
+                .Create().EqualTo(x => x.Id, lotId);
             var odooManProduct = LoadItem<StockProductionLotOdooModel>(odooFilter);
             if (odooManProduct == null)
                 return null;
@@ -231,8 +231,7 @@ namespace Prireto.Integration.Odoo.Services
             {
                 throw new OdooConfigurationException("Odoo Server Error: [" + odooResult.Error.Data.Message + "]");
             }
-            var ccc = odooResult.Value;
-            return ccc;
+            return odooResult.Value;
         }
 
         public void AddProductProperties(string productNo, IList<MTProperty> properties)
@@ -256,15 +255,15 @@ namespace Prireto.Integration.Odoo.Services
 
         public void AddPropertiesToManufacturedProduct(string serialNo, IList<MTProperty> properties)
         {
-            var manuFacProduct = DoLoadManufacturedProduct(serialNo);
-            if (manuFacProduct == null)
+            var manufacturedProduct = DoLoadManufacturedProduct(serialNo);
+            if (manufacturedProduct == null)
                 return;
 
             _propertyServices.UpdatePropertiesWithPropertyKeys(properties);
 
             foreach (var property in properties)
             {
-                DoAddPropertyToManufacturedProduct(manuFacProduct, property);
+                DoAddPropertyToManufacturedProduct(manufacturedProduct, property);
             }
         }
 
@@ -344,7 +343,7 @@ namespace Prireto.Integration.Odoo.Services
                                     KeyId = property.PropertyNameId,
                                     Value = property.Value
                                 });
-            var id = this.CreateItem<LotPropertyBagOdooModel>(propertyFluid);
+            this.CreateItem<LotPropertyBagOdooModel>(propertyFluid);
         }
 
         private MTManufacturedProduct? DoLoadManufacturedProduct(string serialNo)
@@ -352,7 +351,6 @@ namespace Prireto.Integration.Odoo.Services
             OdooFilter<StockProductionLotOdooModel> filter = OdooFilter<StockProductionLotOdooModel>
                .Create().EqualTo(x => x.Name, serialNo);
             StockProductionLotOdooModel? odooProduct = this.LoadItem<StockProductionLotOdooModel>(filter);
-            odooProduct ??= null;
             return odooProduct == null ? null : new MTManufacturedProduct(odooProduct);
         }
 
@@ -372,7 +370,7 @@ namespace Prireto.Integration.Odoo.Services
                                 });
 
 
-            var id = this.CreateItem<ProductPropertyBagOdooModel>(propertyFluid);
+            this.CreateItem<ProductPropertyBagOdooModel>(propertyFluid);
         }
 
         private MTBom? DoLoadProductBomSafe(MTProduct odooProduct)
@@ -464,9 +462,9 @@ namespace Prireto.Integration.Odoo.Services
         }
 
         /// <summary>
-        /// We're doing this because of of how the CacheManager does the updates.
+        /// We're doing this because of how the CacheManager does the updates.
         /// If the clients asks for the product will put it in the cache with is with the service method "OdooProductServices.LoadProductById".
-        /// When the client does another fetch for the elevator via a simple filter that is under a different cache key (OdooProductServices.LoadProductByProductNo))
+        /// When the client does another fetch for the product via a simple filter that is under a different cache key (OdooProductServices.LoadProductByProductNo))
         /// this means that the cache object will be stale. So we repair this.
         /// </summary>
         /// <param name="product"></param>

@@ -137,8 +137,8 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             throw new OdooConfigurationException("Could not find a parent location for " + operatorCode);
         }
 
-        OdooDictionaryModel<StockLocationOdooModel> stock = CreateStockLocationDictionaryModel(locationKey, parentLocation);
-        long result =  CreateItem<StockLocationOdooModel>(stock);
+        OdooDictionaryModel<StockLocationOdooModel> locationModel = CreateStockLocationDictionaryModel(locationKey, parentLocation);
+        long result =  CreateItem<StockLocationOdooModel>(locationModel);
         return result;
     }
 
@@ -152,8 +152,8 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             throw new OdooConfigurationException("Could not find a parent location for " + operatorCode);
         }
 
-        OdooDictionaryModel<StockLocationOdooModel> stock = CreateStockLocationDictionaryModel(locationKey, parentLocation);
-        long result = await CreateItemAsync<StockLocationOdooModel>(stock);
+        OdooDictionaryModel<StockLocationOdooModel> locationModel = CreateStockLocationDictionaryModel(locationKey, parentLocation);
+        long result = await CreateItemAsync<StockLocationOdooModel>(locationModel);
         return result;
     }
 
@@ -227,10 +227,10 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
         long companyId = vehicleOperator.CompanyId.GetValueOrDefault();
         OdooDictionaryModel<IrPropertyOdooModel> stockLocationPropertyModel= CreateIrPropertyDictionaryModelForStockLocation(companyId, contactId, locationId);
-        long stockLocationPropertyId = CreateItem<IrPropertyOdooModel>(stockLocationPropertyModel);
+        CreateItem<IrPropertyOdooModel>(stockLocationPropertyModel);
 
         OdooDictionaryModel<IrPropertyOdooModel> barCodePropertyModel = CreateIrPropertyDictionaryModelForBarCode(companyId, contactId, busId);
-        long barCodeProperty = CreateItem<IrPropertyOdooModel>(barCodePropertyModel);
+        CreateItem<IrPropertyOdooModel>(barCodePropertyModel);
 
         return contactId;
     }
@@ -242,10 +242,10 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
         long companyId = vehicleOperator.CompanyId.GetValueOrDefault();
         OdooDictionaryModel<IrPropertyOdooModel> stockLocationPropertyModel = CreateIrPropertyDictionaryModelForStockLocation(companyId, contactId, locationId);
-        long stockLocationPropertyId = await CreateItemAsync<IrPropertyOdooModel>(stockLocationPropertyModel);
+        await CreateItemAsync<IrPropertyOdooModel>(stockLocationPropertyModel);
 
         OdooDictionaryModel<IrPropertyOdooModel> irPropertyModel = CreateIrPropertyDictionaryModelForBarCode(companyId, contactId, busId);
-        long barCodeProperty = await CreateItemAsync<IrPropertyOdooModel>(irPropertyModel);
+        await CreateItemAsync<IrPropertyOdooModel>(irPropertyModel);
 
 
 
@@ -452,7 +452,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
 
 
-    #region Update Proporietes
+    #region Update Properties
     private void DoUpdateHardwiredProperties(MTVehicle vehicle, IList<MTProperty> properties)
     {
         IList<MTVehicleType> vehicleTypes = LoadVehicleTypes();
@@ -498,7 +498,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
         MTProperty? foundProperty = vehicleProperties.FirstOrDefault(item => string.Compare(item.Tag, sourceProperty.Tag, StringComparison.InvariantCultureIgnoreCase) == 0 &&
                                                                              item.PropertyNameId == sourceProperty.PropertyNameId);
 
-        //found exisitng => update it
+        //found existing => update it
         if (foundProperty != null)
         {
             DoUpdateVehicleProperty(vehicleId, foundProperty, sourceProperty);
@@ -516,7 +516,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
         MTProperty? foundProperty = vehicleProperties.FirstOrDefault(item => string.Compare(item.Tag, sourceProperty.Tag, StringComparison.InvariantCultureIgnoreCase) == 0 &&
                                                                              item.PropertyNameId == sourceProperty.PropertyNameId);
 
-        //found exisitng => update it
+        //found existing => update it
         if (foundProperty != null)
         {
             await DoUpdateVehiclePropertyAsync(vehicleId, foundProperty, sourceProperty);
@@ -537,7 +537,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             Value = sourceProperty.Value,
         });
 
-        long id = CreateItem<ContactPropertyBagOdooModel>(propertyModel);
+        CreateItem<ContactPropertyBagOdooModel>(propertyModel);
     }
 
     private async Task DoAddVehiclePropertyAsync(long vehicleId, long? companyId, MTProperty sourceProperty)
@@ -551,7 +551,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             Value = sourceProperty.Value,
         });
 
-        long id = await CreateItemAsync<ContactPropertyBagOdooModel>(propertyModel);
+        await CreateItemAsync<ContactPropertyBagOdooModel>(propertyModel);
     }
     private void DoUpdateVehicleProperty(long vehicleId, MTProperty existingProperty, MTProperty sourceProperty)
     {
@@ -588,7 +588,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
         await UpdateItemAsync(currentPropertyBag.Id, propertyModel);
     }
 
-    #endregion Update Proporietes
+    #endregion Update Properties
 
     #region Add Product-Property
     private void DoAddPropertyToProduct(ProductProductOdooModel product, MTBom productBom, MTProperty property)
@@ -605,7 +605,7 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
             Value = property.Value,
         });
 
-        long id = CreateItem<ProductPropertyBagOdooModel>(productPropertyModel);
+        CreateItem<ProductPropertyBagOdooModel>(productPropertyModel);
     }
     #endregion Add Product-Property
 
@@ -614,26 +614,26 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     public IList<MTVehicleType> LoadVehicleTypes()
     {
-        string key = $"mtvehicletypes";
+        string key = "mtvehicletypes";
         return _cacheService.GetOrLoad(key, DoLoadVehicleTypesFromOdoo());
     }
 
     public async Task<IList<MTVehicleType>> LoadVehicleTypesAsync()
     {
-        string key = $"mtvehicletypes";
+        string key = "mtvehicletypes";
         var result = await _cacheService.GetOrLoadListAsync(key, DoLoadVehicleTypesFromOdooAsync());
         return result;
     }
     private IList<MTVehicleType> DoLoadVehicleTypesFromOdoo()
     {
-        IList<VehicleTypeOdooModel> resPartners = LoadItems<VehicleTypeOdooModel>();
-        return resPartners.Select(item => new MTVehicleType(item)).ToList();
+        IList<VehicleTypeOdooModel> vehicleTypes = LoadItems<VehicleTypeOdooModel>();
+        return vehicleTypes.Select(item => new MTVehicleType(item)).ToList();
     }
 
     private async Task<IList<MTVehicleType>> DoLoadVehicleTypesFromOdooAsync()
     {
-        IList<VehicleTypeOdooModel> resPartners = await LoadItemsAsync<VehicleTypeOdooModel>();
-        return resPartners.Select(item => new MTVehicleType(item)).ToList();
+        IList<VehicleTypeOdooModel> vehicleTypes = await LoadItemsAsync<VehicleTypeOdooModel>();
+        return vehicleTypes.Select(item => new MTVehicleType(item)).ToList();
     }
     private ResPartnerOdooModel? DoLoadResPartnerOdooModelByName(string name)
     {
@@ -1049,31 +1049,31 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
         //LOAD VEHICLE
         {
             OdooFilter<ResPartnerOdooModel> filter = OdooFilter<ResPartnerOdooModel>.Create().EqualTo(x => x.Name, busId);
-            IList<ResPartnerOdooModel> resource = LoadItems(filter);
+            IList<ResPartnerOdooModel> vehicles = LoadItems(filter);
 
 
-            if(resource.Count != 1)
+            if(vehicles.Count != 1)
             {
                 return result;
             }
             
-            result.Vehicle = new MTVehicle(resource[0]);
+            result.Vehicle = new MTVehicle(vehicles[0]);
         }
 
         //LOAD CONFIG BOARD
         {
             OdooFilter<StockLocationOdooModel> filter = OdooFilter<StockLocationOdooModel>.Create().EqualTo(x => x.Name, boardBarcode);
-            IList<StockLocationOdooModel> resource = LoadItems(filter);
+            IList<StockLocationOdooModel> locations = LoadItems(filter);
 
 
 
-            if (resource.Count != 1)
+            if (locations.Count != 1)
             {
                 return result;
             }
 
 
-            result.ConfigurationPoint = new MTVehicleConfigurationPoint(resource[0]);
+            result.ConfigurationPoint = new MTVehicleConfigurationPoint(locations[0]);
             long locationId = result.ConfigurationPoint.Id;
 
             OdooFilter<StockQuantOdooModel> stockQuantFilter = OdooFilter<StockQuantOdooModel>.Create().EqualTo(x => x.LocationId, locationId);
@@ -1103,8 +1103,8 @@ public class OdooVehicleServices : OdooServicesBase, IOdooVehicleMaintenanceServ
 
     private void UpdateWithProductInfo(MTVehicleEquipment equipmentItem)
     {
-        OdooFilter<ProductProductOdooModel> productProuductFilter = OdooFilter<ProductProductOdooModel>.Create().EqualTo(x => x.Id, equipmentItem.ProductId);
-        ProductProductOdooModel? productVariant = LoadItem(productProuductFilter);
+        OdooFilter<ProductProductOdooModel> productProductFilter = OdooFilter<ProductProductOdooModel>.Create().EqualTo(x => x.Id, equipmentItem.ProductId);
+        ProductProductOdooModel? productVariant = LoadItem(productProductFilter);
         if (productVariant != null)
         {
             equipmentItem.ProductNo = productVariant.DefaultCode.OrEmpty();
