@@ -38,7 +38,7 @@ public class OdooProductCategoryServices : OdooServicesBase, IOdooProductCategor
     public async Task<IList<MTProductCategory>> LoadCategoriesAsync()
     {
         string cacheKey = "Odoo.MTProductCategories";
-        return await _cacheService.GetOrLoadListAsync<MTProductCategory>(cacheKey, DoLoadProductCategoriesAsyncFromOdoo());
+        return await _cacheService.GetOrLoadListAsync<MTProductCategory>(cacheKey, DoLoadProductCategoriesFromOdooAsync());
     }
 
     private IList<MTProductCategory> DoLoadProductCategoriesFromOdoo()
@@ -48,7 +48,7 @@ public class OdooProductCategoryServices : OdooServicesBase, IOdooProductCategor
         return categories;
     }
 
-    private async Task<IList<MTProductCategory>> DoLoadProductCategoriesAsyncFromOdoo()
+    private async Task<IList<MTProductCategory>> DoLoadProductCategoriesFromOdooAsync()
     {
         var categoryItems = await LoadItemsAsync<ProductCategoryOdooModel>();
         var categories = categoryItems.Select(item => new MTProductCategory(item)).ToList();

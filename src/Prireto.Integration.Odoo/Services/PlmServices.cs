@@ -18,14 +18,14 @@ public class PlmServices : OdooServicesBase, IPlmServices
 
    public long CreateOdooPlmRequest(string name, string description)
    {
-      OdooDictionaryModel<PlmRequestOdooModel> update = OdooDictionaryModel.Create(() => new PlmRequestOdooModel()
+      OdooDictionaryModel<PlmRequestOdooModel> plmRequest = OdooDictionaryModel.Create(() => new PlmRequestOdooModel()
       {
          Name = name,
          Comments = description,
          MrpEcoTypeId = 1
       });
       
-      long result = CreateItem(update);
+      long result = CreateItem(plmRequest);
       
       return result;
    }
@@ -47,25 +47,25 @@ public class PlmServices : OdooServicesBase, IPlmServices
       // Lier les lignes d’eco à la demande
       foreach (var item in affectedItems)
       {
-         var m = OdooDictionaryModel.Create(() => new PlmRequestLineOdooModel()
+         var line = OdooDictionaryModel.Create(() => new PlmRequestLineOdooModel()
          {
             PlmRequestId = plmRequestId,
             ProductTmplId = item.ProductTmplId,
             BomId = item.BomId
          });
  
-         CreateItem(m);
+         CreateItem(line);
       }
    }
 
    public bool PromotePlmRequest(long plmRequestId, StatusPlmRequestOdooEnum status)
    {
-      var u = OdooDictionaryModel.Create(() => new PlmRequestOdooModel()
+      var update = OdooDictionaryModel.Create(() => new PlmRequestOdooModel()
       {
          Status = status
       });
       
-      var result = UpdateItem(plmRequestId, u);
+      var result = UpdateItem(plmRequestId, update);
       
       return result;
    }

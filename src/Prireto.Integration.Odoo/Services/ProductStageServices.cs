@@ -30,7 +30,7 @@ public class ProductStageServices : OdooServicesBase, IProductStageServices
    {
       // Load from cache or odoo
       string cacheKey = "Odoo.MTProductStages";
-      var result = await _cacheService.GetOrLoadListAsync<MTProductStage>(cacheKey, DoLoadProductStagesAsyncFromOdoo());
+      var result = await _cacheService.GetOrLoadListAsync<MTProductStage>(cacheKey, DoLoadProductStagesFromOdooAsync());
 
       return result;
    }
@@ -41,10 +41,10 @@ public class ProductStageServices : OdooServicesBase, IProductStageServices
       sw.Start();
 
       // Load the product stages from odoo
-      var products = LoadItems<MrpEcoStageOdooModel>();
+      var stages = LoadItems<MrpEcoStageOdooModel>();
 
-      // convert to domain product model
-      var result = products
+      // convert to domain product stage model
+      var result = stages
          .Select(item => new MTProductStage(item))
          .ToList();
 
@@ -55,16 +55,16 @@ public class ProductStageServices : OdooServicesBase, IProductStageServices
       return result;
    }
 
-   private async Task<IList<MTProductStage>> DoLoadProductStagesAsyncFromOdoo()
+   private async Task<IList<MTProductStage>> DoLoadProductStagesFromOdooAsync()
    {
       var sw = new Stopwatch();
       sw.Start();
 
       // Load the product stages from odoo
-      var products = await LoadItemsAsync<MrpEcoStageOdooModel>();
+      var stages = await LoadItemsAsync<MrpEcoStageOdooModel>();
 
-      // convert to domain product model
-      var result = products
+      // convert to domain product stage model
+      var result = stages
          .Select(item => new MTProductStage(item))
          .ToList();
 

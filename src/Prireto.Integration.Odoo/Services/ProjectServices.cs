@@ -36,15 +36,15 @@ public class ProjectServices : OdooServicesBase, IProjectServices
       var config = GetOdooConfig();
       var repository = new OdooRepository<ProjectProjectOdooModel>(config);
 
-      var resultProjects = Task.Run(async () =>
+      var updateResult = Task.Run(async () =>
       {
          var res = await repository.UpdateAsync(model, projectId, null);
          return res;
       }).ConfigureAwait(false).GetAwaiter().GetResult();
 
-      if (!resultProjects.Succeed)
+      if (!updateResult.Succeed)
       {
-         throw new OdooConfigurationException("Odoo Server Error: [" + resultProjects.Error.Data.Message + "]");
+         throw new OdooConfigurationException("Odoo Server Error: [" + updateResult.Error.Data.Message + "]");
       }
 
       _logger.LogDebug("Updated project {projectid}", projectId);
