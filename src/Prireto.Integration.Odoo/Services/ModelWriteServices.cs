@@ -197,7 +197,7 @@ public class ModelWriteServices : OdooServicesBase, IModelWriteServices
 
         return stringBuilder.ToString();
     }
-    private string BuildModelFileContent( string domain, string subDomain, string model )
+    private string BuildModelFileContent( string folder, string domain, string model )
     {
         var stringBuilder = new StringBuilder();
         foreach( var usingClause in _standardModelUsingClauses )
@@ -211,7 +211,7 @@ public class ModelWriteServices : OdooServicesBase, IModelWriteServices
         stringBuilder.AppendLine( "// " );
         stringBuilder.AppendLine();
 
-        stringBuilder.AppendLine( $"namespace {_writeConfig.RootNamespace}.{domain}.{subDomain};" );
+        stringBuilder.AppendLine( $"namespace {_writeConfig.RootNamespace}.{folder}.{domain};" );
         stringBuilder.AppendLine();
 
         stringBuilder.AppendLine( model );

@@ -62,10 +62,10 @@ public class OdooServicesBase
                {
                    0 => default(T),
                    1 => items.First(),
-                   _ => LogAndthrowExceptionBecauseTooManyItemsFound<T>(filter)
+                   _ => LogAndThrowExceptionBecauseTooManyItemsFound<T>(filter)
                };
 
-        T LogAndthrowExceptionBecauseTooManyItemsFound<T>(OdooFilter? odooFilter) where T : IOdooModel, new()
+        T LogAndThrowExceptionBecauseTooManyItemsFound<T>(OdooFilter? odooFilter) where T : IOdooModel, new()
         {
             string? typeName       = GetFullTypeName<T>();
             string  filterAsString = GetOdooFilterAsString(filter);
@@ -85,10 +85,10 @@ public class OdooServicesBase
                {
                    0 => default(T),
                    1 => items.First(),
-                   _ => LogAndthrowExceptionBecauseTooManyItemsFound<T>(filter)
+                   _ => LogAndThrowExceptionBecauseTooManyItemsFound<T>(filter)
                };
 
-        T LogAndthrowExceptionBecauseTooManyItemsFound<T>(OdooFilter? odooFilter) where T : IOdooModel, new()
+        T LogAndThrowExceptionBecauseTooManyItemsFound<T>(OdooFilter? odooFilter) where T : IOdooModel, new()
         {
             string? typeName       = GetFullTypeName<T>();
             string  filterAsString = GetOdooFilterAsString(filter);
