@@ -241,13 +241,13 @@ public class OdooVehicleReadServices : OdooServicesBase, IOdooVehicleReadService
 
     public IList<MTVehicleType> LoadVehicleTypes()
     {
-        var cacheKey = $"mtvehicletypesbyoperator";
+        var cacheKey = "mtvehicletypesbyoperator";
         return _cacheService.GetOrLoad(cacheKey, DoLoadVehicleTypesFromOdoo());
     }
 
     public async Task<IList<MTVehicleType>> LoadVehicleTypesAsync()
     {
-        var cacheKey = $"mtvehicletypesbyoperator";
+        var cacheKey = "mtvehicletypesbyoperator";
         var result = await _cacheService.GetOrLoadListAsync(cacheKey, DoLoadVehicleTypesFromOdooAsync());
         return result;
     }
@@ -282,14 +282,14 @@ public class OdooVehicleReadServices : OdooServicesBase, IOdooVehicleReadService
         var filter = OdooFilter<ResPartnerOdooModel>.Create()
                                                         .And()
                                                         .EqualTo(x => x.ParentId, operatorId)
-                                                        .EqualTo(x => x.XAssetType, 2)
+                                                        .EqualTo(x => x.XAssetType, (int) AssetTypeResPartnerOdooEnum.BUS)
                                                         .EqualTo(x => x.Name, vehicleName)
                                                        ;
         
-        var loadItems = LoadItems<ResPartnerOdooModel>(filter);
-        if (loadItems.Count == 1)
+        var partners = LoadItems<ResPartnerOdooModel>(filter);
+        if (partners.Count == 1)
         {
-            return new MTVehicle(loadItems[0]);
+            return new MTVehicle(partners[0]);
         }
         return null;
     }
@@ -301,13 +301,13 @@ public class OdooVehicleReadServices : OdooServicesBase, IOdooVehicleReadService
         var filter = OdooFilter<NorvazaResPartnerOdooModel>.Create()
                                                         .And()
                                                         .EqualTo(x => x.ParentId, operatorId)
-                                                        .EqualTo(x => x.XAssetType, 2)
+                                                        .EqualTo(x => x.XAssetType, (int) AssetTypeNorvazaResPartnerOdooEnum.BUS)
                                                         ;
-        var loadItems = LoadItems<NorvazaResPartnerOdooModel>(filter);
+        var partners = LoadItems<NorvazaResPartnerOdooModel>(filter);
 
-        _logger.LogInformation("OdooVehicleServices.DoLoadBasicVehiclesFromOdoo -> OperatorId=[{operatorId}] -> Finish [{vehicleCount}] ", operatorId, loadItems.Count);
+        _logger.LogInformation("OdooVehicleServices.DoLoadBasicVehiclesFromOdoo -> OperatorId=[{operatorId}] -> Finish [{vehicleCount}] ", operatorId, partners.Count);
 
-        return loadItems.Select((item) =>
+        return partners.Select((item) =>
         {
             return new MTVehicle(item);
         })
@@ -319,7 +319,7 @@ public class OdooVehicleReadServices : OdooServicesBase, IOdooVehicleReadService
         var filter = OdooFilter<NorvazaResPartnerOdooModel>.Create()
                                                         .And()
                                                         .EqualTo(x => x.ParentId, operatorId)
-                                                        .EqualTo(x => x.XAssetType, 2)
+                                                        .EqualTo(x => x.XAssetType, (int) AssetTypeNorvazaResPartnerOdooEnum.BUS)
 
         ;
         var result = await LoadItemsAsync<NorvazaResPartnerOdooModel>(filter);

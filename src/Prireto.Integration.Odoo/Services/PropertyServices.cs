@@ -29,14 +29,14 @@ namespace Prireto.Integration.Odoo.Services
 
 		public IList<MTPropertyKey> LoadPropertyKeys()
 		{
-			var objectCacheKey = $"Odoo.PropertyKeys";
+			var objectCacheKey = "Odoo.PropertyKeys";
 
 			return _cacheService.GetOrLoadList(objectCacheKey, DoLoadPropertyKeysFromOdoo());
 		}
 
 		public async Task<IList<MTPropertyKey>> LoadPropertyKeysAsync()
 		{
-			var objectCacheKey = $"Odoo.PropertyKeys";
+			var objectCacheKey = "Odoo.PropertyKeys";
 
 			return await _cacheService.GetOrLoadListAsync(objectCacheKey, DoLoadPropertyKeysFromOdooAsync());
 		}
